@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Achievements : MonoBehaviour
+{
+    public void Clicked()
+    {
+        Social.ShowAchievementsUI();
+    }
+}

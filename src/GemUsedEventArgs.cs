@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Soomla.Store;
+using System;
+
+public class GemUsedEventArgs : EventArgs
+{
+	public string sID { get; set; }
+}
