@@ -99,7 +99,7 @@ public class Consumable_Selection_Button : MonoBehaviour, IPointerDownHandler, I
 	public void Clicked()
 	{
 
-		gameObject.transform.parent.parent.parent.GetComponent<UI_Menu_Disable>().ToggleDescription(cType, gameObject.name);
+		gameObject.transform.parent.parent.parent.GetComponent<UI_Menu_Disable>().ToggleDescription(cType, gameObject.name, true);
 	}
 
 	#region IPointerDownHandler implementation

@@ -135,7 +135,7 @@ public class Description_Hats_UI : MonoBehaviour {
 		}
 		else if (iIndex == 5)
 		{
-			VirtualItemReward vir = new VirtualItemReward("LIKE_ON_FB", "Like on Facebook", "SOLRIFEN_HAT_MOHAWK", 1);
+			VirtualItemReward vir = new VirtualItemReward("LIKE_ON_FB", "Like on Facebook", "DMS_HAT_MOHAWK", 1);
 			SoomlaProfile.Like(Provider.FACEBOOK, "YOUR_FACEBOOK_PAGE_ID", vir);
 		}
 		else

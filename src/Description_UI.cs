@@ -353,9 +353,9 @@ public class Description_UI : MonoBehaviour
     {
         StoreInventory.TakeItem("DMS_CURRENCY_GOLD", ((PurchaseWithVirtualItem)wCurrWeapon.GetGoldGood().PurchaseType).Amount);
         StoreInventory.GiveItem(wCurrWeapon.sID, 1);
-        // Weapons before SteelBasket get a zero-length forge record, so buying with gold also
+        // Weapons before the expansion ones get a zero-length forge record, so buying with gold also
         // marks them forged straight away.
-        if (wCurrWeapon.cWeaponName < Weapon.WeaponName.SteelBasket)
+        if (wCurrWeapon.cWeaponName < UI_Menu_Disable.Choosable.None)
         {
             Forge_Manager.StartForging(wCurrWeapon.sID + "_FORGE", 0);
         }
@@ -401,7 +401,7 @@ public class Description_UI : MonoBehaviour
 
     public void BuyShards()
     {
-        if (wCurrWeapon.cWeaponName < Weapon.WeaponName.SteelBasket)
+        if (wCurrWeapon.cWeaponName < UI_Menu_Disable.Choosable.None)
         {
             // Shards start a timed forge and lower this weapon's gold price to the reduced cost,
             // so gold can finish it early.

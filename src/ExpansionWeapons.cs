@@ -14,6 +14,8 @@ public class InventoryUpdateEventArgs : System.EventArgs {
 	public string sID {get; set;}
 }
 
+public delegate void InventoryUpdateEvent(InventoryUpdateEventArgs args);
+
 public class ExpansionWeapons : MonoBehaviour {
 	
 	/// <summary>

@@ -7,3 +7,5 @@ public class GemUsedEventArgs : EventArgs
 {
 	public string sID { get; set; }
 }
+
+public delegate void GemUsedHandler(object sender, GemUsedEventArgs args);

@@ -73,7 +73,7 @@ public class Hat_Selection_Button : MonoBehaviour, IPointerDownHandler, IPointer
                     return;
                 }
 
-                int iNumber = Kneersite.kPlayer.rlRanks.GetUnlockNumber(hatType: hType);
+                int iNumber = Kneersite.kPlayer.rlRanks.GetUnlockNumber(hType: hType);
                 if (iNumber == -2)
                 {
                     GetComponentInChildren<Text>().text = "knight's\nmove";

@@ -45,7 +45,7 @@ public class UI_Controller : MonoBehaviour {
 
 	public void GiveGold()
 	{
-		StoreInventory.GiveItem("SOLRIFEN_CURRENCY_GOLD", iValue);
+		StoreInventory.GiveItem("DMS_CURRENCY_GOLD", iValue);
 		iValue = 0;
 	}
 

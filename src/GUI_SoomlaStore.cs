@@ -1,0 +1,25 @@
+using UnityEngine;
+using Soomla.Store;
+using Soomla.Profile;
+
+public class GUI_SoomlaStore : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		SoomlaStore.Initialize(new ShopAssets());
+		SoomlaProfile.Initialize();
+
+		// On the first launch no weapon is wielded, so the free Cursed Katana is given and equipped
+		bool bWielded = false;
+		foreach(string sID in ShopAssets.DMS_CATEGORY_WEAPONS.GoodItemIds){
+			bWielded = bWielded || StoreInventory.IsVirtualGoodEquipped(sID);
+		}
+		if(!bWielded){
+			StoreInventory.GiveItem(ShopAssets.DMS_WEAPON_CURSED_KATANA_ID, 1);
+			StoreInventory.EquipVirtualGood(ShopAssets.DMS_WEAPON_CURSED_KATANA_ID);
+		}
+
+		Loading_UI.lLoading.SoomlaStoreDone();
+		Loading_UI.lLoading.SoomlaProfileDone();
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Menu_Close_Button : MonoBehaviour {
+	// The close button of the menu panel that was opened last
+	public static Menu_Close_Button mcButton;
+
+	void Awake () {
+		mcButton = this;
+	}
+
+	// Closes the panel the button sits on
+	public void Clicked () {
+		transform.parent.gameObject.SetActive(false);
+	}
+}

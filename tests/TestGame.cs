@@ -1,0 +1,60 @@
+// Starts each test from a fresh engine, a fresh save folder and fresh game statics, then launches
+// the game through the example's scenes, as the host does.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Soomla.Store;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class TestGame
+{
+	public static StringWriter swOutput;
+	static Dictionary<FieldInfo, object> dictStatics;
+	static Dictionary<VirtualGood, PurchaseType> dictPrices;
+
+	public static void Start(int iSeed = 1, bool bLaunch = true)
+	{
+		Engine.Reset();
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "runner-tests", Guid.NewGuid().ToString("N")));
+		// The game's statics go back to their first values, and the prices to those of ShopAssets.
+		if (dictStatics == null)
+		{
+			dictStatics = new Dictionary<FieldInfo, object>();
+			dictPrices = new Dictionary<VirtualGood, PurchaseType>();
+			foreach (Type t in typeof(Kneersite).Assembly.GetTypes())
+			{
+				if (t.ContainsGenericParameters)
+					continue;
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					object o = f.IsLiteral ? null : f.GetValue(null);
+					if (!f.IsLiteral && !f.IsInitOnly)
+						dictStatics[f] = o is Array ? ((Array)o).Clone() : o;
+					if (o is VirtualGood)
+						dictPrices[(VirtualGood)o] = ((VirtualGood)o).PurchaseType;
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> kv in dictStatics)
+			kv.Key.SetValue(null, kv.Value is Array ? ((Array)kv.Value).Clone() : kv.Value);
+		foreach (KeyValuePair<VirtualGood, PurchaseType> kv in dictPrices)
+			kv.Key.PurchaseType = kv.Value;
+		swOutput = new StringWriter();
+		Console.SetOut(swOutput);
+		UnityEngine.Random.InitState(iSeed);
+		if (bLaunch)
+		{
+			Host.Start();
+			Host.Wait(1);
+		}
+	}
+
+	public static string Output
+	{
+		get { return swOutput.ToString(); }
+	}
+}
