@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	static void BuildLevel(bool bExpansion)
+	static Level_Blocks BuildLevel(bool bExpansion)
 	{
 		GameObject goLevel = Make("Level");
 		Level_Blocks lb = goLevel.AddComponent<Level_Blocks>();
@@ -41,6 +41,7 @@ public static partial class Scenes
 		lb.goMiniBoss = Prefab(goBoss);
 
 		Instantiate(lb.goGround, Vector3.zero, Quaternion.identity);
+		return lb;
 	}
 
 	static GameObject Instantiate(GameObject go, Vector3 v3Position, Quaternion q)

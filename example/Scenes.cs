@@ -108,7 +108,12 @@ public static partial class Scenes
 		GameObject goCanvas = Make("Canvas");
 		Kneersite k = BuildPlayer();
 		BuildManagers(goCanvas, k);
-		BuildLevel(bExpansion);
+		Level_Blocks lb = BuildLevel(bExpansion);
 		BuildScreens(goCanvas, k);
+		BuildShop(goCanvas, k);
+		BuildTutorial(goCanvas, bExpansion);
+		BuildMenus(goCanvas);
+		if (bExpansion)
+			BuildExpansion(goCanvas, lb);
 	}
 }
