@@ -50,12 +50,19 @@ public static class Host
 		if (go == null)
 			return "no " + sName;
 		PointerEventData ped = new PointerEventData();
-		if (bDown)
-			foreach (IPointerDownHandler h in go.GetComponents<IPointerDownHandler>())
-				h.OnPointerDown(ped);
-		else
-			foreach (IPointerUpHandler h in go.GetComponents<IPointerUpHandler>())
-				h.OnPointerUp(ped);
+		try
+		{
+			if (bDown)
+				foreach (IPointerDownHandler h in go.GetComponents<IPointerDownHandler>())
+					h.OnPointerDown(ped);
+			else
+				foreach (IPointerUpHandler h in go.GetComponents<IPointerUpHandler>())
+					h.OnPointerUp(ped);
+		}
+		catch (Exception e)
+		{
+			Debug.LogException(e);
+		}
 		Wait(FRAME);
 		return string.Empty;
 	}

@@ -55,7 +55,10 @@ public static partial class Scenes
 
 		GameObject goUI = Make("UI_Controller", goCanvas);
 		goUI.AddComponent<UI_Controller>();
-		goUI.AddComponent<Animator>().AddClipEvent("Gold_Drop_UI", 0.5f, "GiveGold");
+		Animator aUI = goUI.AddComponent<Animator>();
+		aUI.AddClipEvent("Gold_Drop_UI", 0.5f, "GiveGold");
+		// The mini boss's blood splatter cuts short the gold drop that its death may have started.
+		aUI.AddClipEvent("Blood_Splatter", 0.5f, "GiveGold");
 
 		Chooser_UI cui = Make("Chooser", goCanvas).AddComponent<Chooser_UI>();
 		cui.aBack = Make("Chooser_Back", cui.gameObject).AddComponent<Animator>();

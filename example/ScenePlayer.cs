@@ -46,13 +46,14 @@ public static partial class Scenes
 		Left_Hand lh = goHand.AddComponent<Left_Hand>();
 		Renderer(goHand, "Hand");
 		k.aMain = goHand.AddComponent<Animator>();
-		foreach (string sAttack in new string[] { "Normal_Sword", "Normal_Axe", "Normal_Staff", "Heavy_Sword", "Heavy_Axe", "Heavy_Staff" })
+		k.aMain.bTriggerRestarts = true;
+		foreach (string sAttack in new string[] { "Normal_Sword", "Normal_Axe", "Normal_Staff", "Heavy_Sword", "Heavy_Axe", "Heavy_Staff", "Jump_Attack" })
 			k.aMain.AddClipEvent(sAttack, 0.3f, "CreateBloodTrail");
 		k.aMain.AddClipEvent("Death_Chess", 0.5f, "CreatePiece");
 		k.aMain.AddClipEvent("Weapon_Throw", 0.2f, "HideWeapon");
 		goHand.AddComponent<Rigidbody2D>().isKinematic = true;
 		k.lhHand = lh;
-		lh.srLeftHand = Renderer(Make("Weapon", goHand), "Weapon");
+		lh.srLeftHand = Renderer(Make("Weapon", goHand, 0.5f, 0.5f), "Weapon");
 		GameObject goHead = Make("Head", goHand, 0, 1);
 		Renderer(goHead, "Head");
 		lh.srHat = Renderer(Make("Hat", goHead));

@@ -70,7 +70,7 @@ public class ExpansionWeapons : MonoBehaviour {
 		"DMS_WEAPON_TENGU_WING"
 	};
 	
-	public static event InventoryUpdateEvent InventoryUpdate;
+	public static event InventoryUpdateEvent InventoryUpdate = delegate {};
 	
 	public static bool HasPart (Parts pPart) {
 		return KeyValueStorage.GetValue(pPart.ToString()) != StaticHelper.sSoomlaNullString;
@@ -81,7 +81,7 @@ public class ExpansionWeapons : MonoBehaviour {
 		// Any value from Topaz upward counts as a gem.
 		args.iType	= (pPart >= Parts.Topaz) ? InventoryUpdateEventArgs.ItemType.Gem : InventoryUpdateEventArgs.ItemType.Part;
 		args.sID	= pPart.ToString();
-		// Throws if there are no subscribers; the value is stored after listeners run.
+		// The value is stored after listeners run.
 		InventoryUpdate(args);
 		KeyValueStorage.SetValue(pPart.ToString(), "TRUE");
 	}

@@ -113,6 +113,7 @@ public class QTE_Controller : MonoBehaviour
 			if (sCurrent == DetectSwipe())
 			{
 				CancelInvoke("EndSwipe");
+				CancelInvoke("StartCritical");
 				CancelInvoke("EndCritical");
 				iNumber--;
 				// A swipe inside the critical window also counts as a perfect event.

@@ -17,6 +17,9 @@ namespace UnityEngine
 		}
 
 		public List<ClipEvent> lClipEvents = new List<ClipEvent>();
+		// Host API: a trigger restarts the state that is playing, as a transition from any state
+		// that may go to itself does.
+		public bool bTriggerRestarts;
 		[NonSerialized] string sState = "Idle";
 		[NonSerialized] float fStateTime;
 		[NonSerialized] int iEntries;
@@ -53,7 +56,10 @@ namespace UnityEngine
 		// A trigger enters the state of that name.
 		public void SetTrigger(string sName)
 		{
-			Play(sName);
+			if (bTriggerRestarts)
+				Enter(sName, 0);
+			else
+				Play(sName);
 		}
 
 		public void ResetTrigger(string sName) { }

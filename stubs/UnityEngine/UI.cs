@@ -34,6 +34,7 @@ namespace UnityEngine.Events
 			lListeners.Add(call);
 		}
 
+		// An exception in a listener is logged and the others still run, as in the engine.
 		public void Invoke()
 		{
 			foreach (PersistentCall pc in lPersistentCalls.ToArray())
@@ -43,10 +44,26 @@ namespace UnityEngine.Events
 				MethodInfo mi = pc.oTarget.GetType().GetMethod(pc.sMethod, pc.oArg == null ? Type.EmptyTypes : new Type[] { pc.oArg.GetType() });
 				if (mi == null)
 					mi = pc.oTarget.GetType().GetMethod(pc.sMethod);
-				mi.Invoke(pc.oTarget, mi.GetParameters().Length == 0 ? null : new object[] { pc.oArg });
+				try
+				{
+					mi.Invoke(pc.oTarget, mi.GetParameters().Length == 0 ? null : new object[] { pc.oArg });
+				}
+				catch (TargetInvocationException e)
+				{
+					Debug.LogException(e.InnerException);
+				}
 			}
 			foreach (UnityAction call in lListeners.ToArray())
-				call();
+			{
+				try
+				{
+					call();
+				}
+				catch (Exception e)
+				{
+					Debug.LogException(e);
+				}
+			}
 		}
 	}
 }

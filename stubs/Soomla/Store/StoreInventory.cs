@@ -28,13 +28,7 @@ namespace Soomla.Store
 
 		public static void TakeItem(string sItemId, int iAmount)
 		{
-			VirtualItem viItem = Find(sItemId);
-			VirtualCurrencyPack vcpPack = viItem as VirtualCurrencyPack;
-			if (vcpPack != null)
-			{
-				TakeItem(vcpPack.sCurrencyItemId, vcpPack.iAmount * iAmount);
-				return;
-			}
+			Find(sItemId);
 			int iBalance = ReadBalance(sItemId);
 			if (iBalance < iAmount)
 				throw new InsufficientFundsException("Cannot take " + iAmount + " of " + sItemId + ": the balance is " + iBalance);
@@ -53,14 +47,6 @@ namespace Soomla.Store
 				{
 					foreach (string sOtherId in vcCategory.GoodItemIds)
 						UnEquipIfEquipped(sOtherId);
-				}
-			}
-			else if (evgGood.emModel == EquippableVG.EquippingModel.GLOBAL)
-			{
-				foreach (VirtualItem viItem in SoomlaStore.dictItems.Values)
-				{
-					if (viItem is EquippableVG)
-						UnEquipIfEquipped(viItem.ItemId);
 				}
 			}
 			KeyValueStorage.SetValue(sEquippedPrefix + sGoodItemId, "true");

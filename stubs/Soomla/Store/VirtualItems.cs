@@ -1,5 +1,4 @@
 // Working replacement of the store library's items: currencies, currency packs, goods and categories.
-using System;
 using System.Collections.Generic;
 
 namespace Soomla.Store
@@ -27,9 +26,6 @@ namespace Soomla.Store
 		{
 			StoreInventory.GiveItem(ItemId, iAmount);
 		}
-
-		public abstract bool CanAfford();
-		public abstract void Buy(string sPayload);
 	}
 
 	public class VirtualCurrency : VirtualItem
@@ -37,39 +33,17 @@ namespace Soomla.Store
 		public VirtualCurrency(string sName, string sDescription, string sItemId) : base(sName, sDescription, sItemId)
 		{
 		}
-
-		public override bool CanAfford()
-		{
-			return false;
-		}
-
-		public override void Buy(string sPayload)
-		{
-			throw new InvalidOperationException("The currency " + ItemId + " is bought through its currency packs");
-		}
 	}
 
 	public class VirtualCurrencyPack : VirtualItem
 	{
 		internal readonly int iAmount;
 		internal readonly string sCurrencyItemId;
-		private readonly PurchaseType ptPurchase;
 
 		public VirtualCurrencyPack(string sName, string sDescription, string sItemId, int iAmount, string sCurrencyItemId, PurchaseType ptPurchase) : base(sName, sDescription, sItemId)
 		{
 			this.iAmount = iAmount;
 			this.sCurrencyItemId = sCurrencyItemId;
-			this.ptPurchase = ptPurchase;
-		}
-
-		public override bool CanAfford()
-		{
-			return ptPurchase.CanAfford();
-		}
-
-		public override void Buy(string sPayload)
-		{
-			ptPurchase.Buy(ItemId);
 		}
 	}
 
@@ -82,12 +56,12 @@ namespace Soomla.Store
 			PurchaseType = ptPurchase;
 		}
 
-		public override bool CanAfford()
+		public bool CanAfford()
 		{
 			return PurchaseType.CanAfford();
 		}
 
-		public override void Buy(string sPayload)
+		public void Buy(string sPayload)
 		{
 			PurchaseType.Buy(ItemId);
 		}
