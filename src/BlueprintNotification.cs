@@ -4,8 +4,11 @@ public class BlueprintNotification : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Subscribed to a static event; there is no matching unsubscribe.
 		ExpansionWeapons.InventoryUpdate	+= new InventoryUpdateEvent(ExpansionWeapons_InventoryUpdate);
+	}
+
+	void OnDestroy () {
+		ExpansionWeapons.InventoryUpdate	-= new InventoryUpdateEvent(ExpansionWeapons_InventoryUpdate);
 	}
 
 	void ExpansionWeapons_InventoryUpdate (InventoryUpdateEventArgs args) {

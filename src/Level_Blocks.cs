@@ -197,7 +197,7 @@ public class Level_Blocks : MonoBehaviour
 							InstantiateEnemy(goJojin, ref goLocations[0]);
 						}
                         }
-							
+                        iPlaceholder++;
                     }
                     else
                     {

@@ -16,7 +16,9 @@ public static class TestGame
 	static Dictionary<FieldInfo, object> dictStatics;
 	static Dictionary<VirtualGood, PurchaseType> dictPrices;
 
-	public static void Start(int iSeed = 1, bool bLaunch = true)
+	// bTutorial: a first play, with the tutorial's slides still to show; otherwise they count as
+	// seen, so that no slide pauses the game.
+	public static void Start(int iSeed = 1, bool bLaunch = true, bool bTutorial = false)
 	{
 		Engine.Reset();
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "runner-tests", Guid.NewGuid().ToString("N")));
@@ -46,6 +48,12 @@ public static class TestGame
 		swOutput = new StringWriter();
 		Console.SetOut(swOutput);
 		UnityEngine.Random.InitState(iSeed);
+		if (!bTutorial)
+		{
+			Soomla.KeyValueStorage.SetValue("First_Play_Tutorial", "Done");
+			foreach (Tutorial.Slides s in Enum.GetValues(typeof(Tutorial.Slides)))
+				Soomla.KeyValueStorage.SetValue(s + "_Tutorial", "Shown");
+		}
 		if (bLaunch)
 		{
 			Host.Start();

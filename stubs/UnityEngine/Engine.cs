@@ -288,6 +288,7 @@ namespace UnityEngine
 				c.bDestroyed = true;
 				c.goOwner.lComponents.Remove(c);
 				lComponents.Remove(c);
+				SendOnDestroy(c);
 				return;
 			}
 			if (go.bActiveSelf)
@@ -308,9 +309,17 @@ namespace UnityEngine
 			{
 				c.bDestroyed = true;
 				lComponents.Remove(c);
+				SendOnDestroy(c);
 			}
 			foreach (Transform t in go.tTransform.lChildren)
 				MarkDestroyed(t.goOwner);
+		}
+
+		// OnDestroy goes to the scripts that have been awake.
+		static void SendOnDestroy(Component c)
+		{
+			if (c is MonoBehaviour && ((MonoBehaviour)c).bAwoken)
+				Call(c, "OnDestroy");
 		}
 
 		internal static AsyncOperation LoadSceneAsync(string sName)
