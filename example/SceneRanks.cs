@@ -10,7 +10,7 @@ using H = Hats.HatType;
 public static partial class Scenes
 {
 	static readonly object[][] RANKS = {
-		new object[] { "Rookie", 0, W.Cursed_Sword, W.Cursed_Staff, W.Cursed_Axe },
+		new object[] { "Rookie", 500, W.Cursed_Sword, W.Cursed_Staff, W.Cursed_Axe },
 		new object[] { "Rookie II", 1000, E.Armour, C.Second_Chance, H.Mohawk },
 		new object[] { "Amateur", 3000, W.Takeda_Spear, E.Cat, C.Tread_Lightly },
 		new object[] { "Amateur II", 6000, W.Hellfire, H.Cowl, C.Riposte },

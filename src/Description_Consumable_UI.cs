@@ -66,7 +66,7 @@ public class Description_Consumable_UI : MonoBehaviour {
 		if (goLock != null)
 		{
 			goLock.SetActive(!bUnlocked);
-			bShards.interactable = bUnlocked;
+			bShards.interactable = bShards.interactable && bUnlocked;
 		}
 	}
 

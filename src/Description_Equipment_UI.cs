@@ -105,6 +105,7 @@ public class Description_Equipment_UI : MonoBehaviour {
 			{
 				StoreInventory.EquipVirtualGood(Equipment.eEquipment.GetGoldGood(iIndex).ItemId);
 			}
+			Equipment.sSelected = Equipment.eEquipment.GetGoldGood(iIndex).ItemId;
 		}
 	}
 }

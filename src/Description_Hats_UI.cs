@@ -167,6 +167,7 @@ public class Description_Hats_UI : MonoBehaviour {
 			{
 				StoreInventory.EquipVirtualGood(Hats.hHat.GetGood(iIndex).ItemId);
 			}
+			Hats.sSelected = Hats.hHat.GetGood(iIndex).ItemId;
 
 			Refresh();
 		}

@@ -436,5 +436,6 @@ public class Description_UI : MonoBehaviour
         {
             StoreInventory.EquipVirtualGood(wCurrWeapon.sID);
         }
+        Left_Hand.sSelected = wCurrWeapon.sID;
     }
 }

@@ -87,9 +87,8 @@ public class Equipment : MonoBehaviour
             if (StoreInventory.IsVirtualGoodEquipped(vgShardGoods[i].ID))
             {
                 sSelected = vgShardGoods[i].ID;
-                // The enum has None in the middle, so array positions at or past None's value
-                // shift up by one to skip it. For example, i = 11 becomes Pendant (12).
-                eType = (EquipmentType)((i >= (int)EquipmentType.None) ? ++i : i);
+                // The goods arrays hold a slot for None, so the array position is the enum value.
+                eType = (EquipmentType)i;
                 break;
             }
         }

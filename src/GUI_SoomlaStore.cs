@@ -9,13 +9,14 @@ public class GUI_SoomlaStore : MonoBehaviour {
 		SoomlaStore.Initialize(new ShopAssets());
 		SoomlaProfile.Initialize();
 
-		// On the first launch no weapon is wielded, so the free Cursed Katana is given and equipped
+		// On the first launch no weapon is wielded, so the free Cursed Katana is given, forged and equipped
 		bool bWielded = false;
 		foreach(string sID in ShopAssets.DMS_CATEGORY_WEAPONS.GoodItemIds){
 			bWielded = bWielded || StoreInventory.IsVirtualGoodEquipped(sID);
 		}
 		if(!bWielded){
 			StoreInventory.GiveItem(ShopAssets.DMS_WEAPON_CURSED_KATANA_ID, 1);
+			Forge_Manager.StartForging(ShopAssets.DMS_WEAPON_CURSED_KATANA_ID + "_FORGE", 0);
 			StoreInventory.EquipVirtualGood(ShopAssets.DMS_WEAPON_CURSED_KATANA_ID);
 		}
 

@@ -11,8 +11,8 @@ public class Hats : MonoBehaviour
     public static HatType hSelectedHat;
     public Sprite[] sHatIcons, sFrontHats, sSideHats;
     /// <summary>
-    /// The entries follow HatType order, skipping None. The sprite arrays are indexed by the enum
-    /// value directly.
+    /// The entries follow HatType order; None's slot repeats the Knight Helmet. The sprite arrays
+    /// are indexed by the enum value directly.
     /// </summary>
     private VirtualGood[] vgHatGoods = {
         ShopAssets.DMS_HAT_NINJA_COWL,
@@ -59,9 +59,8 @@ public class Hats : MonoBehaviour
             if (StoreInventory.IsVirtualGoodEquipped(vgHatGoods[i].ID))
             {
                 sSelected = vgHatGoods[i].ID;
-                // Array positions from None's value onward shift up by one so None is skipped. For
-                // example, i = 9 becomes Hood (10).
-                hSelectedHat = (HatType)((i >= (int)HatType.None)? ++i : i);
+                // The array holds a slot for None, so the array position is the enum value.
+                hSelectedHat = (HatType)i;
                 break;
             }
         }
