@@ -9,43 +9,6 @@ using P = ExpansionWeapons.Parts;
 
 public class ExpansionTests
 {
-	// The swipe prompt shown, if one is.
-	public static string Prompt()
-	{
-		foreach (Animator a in QTE_Controller.qteController.aSwipes)
-			if (a.gameObject.activeSelf && !a.GetCurrentAnimatorStateInfo(0).IsName("QTE_End"))
-				return a.name;
-		return null;
-	}
-
-	// Plays as a player would until bDone or the end screen: the swipe asked for, a heavy attack on
-	// a foe in its critical window, and a revive while there is one.
-	public static void Play(float fSeconds, Func<bool> bDone)
-	{
-		for (float fEnd = Time.time + fSeconds; Time.time < fEnd && !Kneersite.kPlayer.IsDead() && !bDone(); )
-		{
-			BaseEnemy be = BaseEnemy.beNearestEnemy;
-			if (Kneersite.kPlayer.IsRevive())
-			{
-				foreach (string sButton in new string[] { "Watch", "Yes", "No" })
-					if (Host.Click(sButton) == string.Empty)
-						break;
-				Host.Wait(0.1f);
-				Host.Pointer("Switch", true);
-			}
-			else if (Prompt() != null && Time.timeScale < 1)
-				Host.Swipe((QTE_Controller.Swipe)Enum.Parse(typeof(QTE_Controller.Swipe), Prompt()));
-			else if (be != null && !(be is QTEEnemy) && be.bCanBeKilled && be.bInCritical && Kneersite.kPlayer.IsRunning())
-			{
-				// One swing, played out before the next.
-				Host.Click("Heavy_Attack");
-				Host.Wait(0.35f);
-			}
-			else
-				Host.Wait(Host.FRAME);
-		}
-	}
-
 	static void StartExpansion(bool bRun = true)
 	{
 		TestGame.Start(1);
@@ -77,10 +40,10 @@ public class ExpansionTests
 		Assert.Equal("Expansion", SceneManager.GetActiveScene().name);
 		Host.Pointer("Switch", true);
 		float fStart = Time.time;
-		Play(30, () => Engine.Find("Stairs_Entrance(Clone)") != null);
+		TestGame.Play(30, () => Engine.Find("Stairs_Entrance(Clone)") != null);
 		Assert.InRange(Time.time - fStart, 20, 23.5f);
 
-		Play(200, () => false);
+		TestGame.Play(200, () => false);
 		Assert.True(Kneersite.kPlayer.IsDead());
 		Assert.Equal(5, Tengu_Enemy.iAppearanceNumber);
 		Assert.Equal(1, StaticHelper.GetStoredValue(StaticHelper.sTenguKillsId));
@@ -122,7 +85,7 @@ public class ExpansionTests
 		Host.Wait(0.5f);
 		Assert.True(r.transform.position.x > fX + 4);
 		Assert.Equal(0, Kneersite.kPlayer.fShards);
-		Play(3, () => Kneersite.kPlayer.fShards > 0);
+		TestGame.Play(3, () => Kneersite.kPlayer.fShards > 0);
 		Host.Wait(0.5f);
 		Assert.Equal(6, Kneersite.kPlayer.fShards);
 		Assert.Equal(1, StaticHelper.GetStoredValue(StaticHelper.sRoninKillsId));
@@ -134,7 +97,7 @@ public class ExpansionTests
 		Assert.True(InState(j, "Recover"));
 		Assert.True(j.transform.position.y > 6);
 		Host.Wait(0.4f);
-		Assert.Equal("Right_Up", Prompt());
+		Assert.Equal("Right_Up", TestGame.Prompt());
 		Host.Swipe(QTE_Controller.Swipe.Right_Up);
 		Host.Wait(0.5f);
 		Assert.Equal(4, Kneersite.kPlayer.fShards);

@@ -32,7 +32,7 @@ public class MenuTests
 		Assert.Equal(1, Time.timeScale);
 		List<string> lSlides = new List<string>();
 		HashSet<BaseEnemy> hsObstacles = new HashSet<BaseEnemy>();
-		ExpansionTests.Play(25, () =>
+		TestGame.Play(25, () =>
 		{
 			if (BaseEnemy.beNearestEnemy is Obstacle)
 				hsObstacles.Add(BaseEnemy.beNearestEnemy);
@@ -134,16 +134,16 @@ public class MenuTests
 
 		// Slow motion starts and ends with its cues.
 		AudioSource asSlomo = Background_Music.bmMusic.asSlomo;
-		ExpansionTests.Play(10, () => Time.timeScale < 1);
+		TestGame.Play(10, () => Time.timeScale < 1);
 		Host.Wait(Host.FRAME);
 		Assert.Equal("Slomo_Start", asSlomo.clip.name);
 		Assert.Equal(0.5f, asMusic.volume);
-		Host.Swipe((QTE_Controller.Swipe)System.Enum.Parse(typeof(QTE_Controller.Swipe), ExpansionTests.Prompt()));
+		Host.Swipe((QTE_Controller.Swipe)System.Enum.Parse(typeof(QTE_Controller.Swipe), TestGame.Prompt()));
 		Host.Wait(Host.FRAME);
 		Assert.Equal("Slomo_End", asSlomo.clip.name);
 		Assert.True(asSlomo.isPlaying);
 
-		ExpansionTests.Play(5, () => asMusic.clip != null);
+		TestGame.Play(5, () => asMusic.clip != null);
 		Assert.Contains(asMusic.clip.name, new string[] { "Track_1", "Track_2", "Track_3" });
 		Assert.True(asMusic.isPlaying);
 	}

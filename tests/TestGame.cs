@@ -65,4 +65,41 @@ public static class TestGame
 	{
 		get { return swOutput.ToString(); }
 	}
+
+	// The swipe prompt shown, if one is.
+	public static string Prompt()
+	{
+		foreach (Animator a in QTE_Controller.qteController.aSwipes)
+			if (a.gameObject.activeSelf && !a.GetCurrentAnimatorStateInfo(0).IsName("QTE_End"))
+				return a.name;
+		return null;
+	}
+
+	// Plays as a player would until bDone or the end screen: the swipe asked for, a heavy attack on
+	// a foe in its critical window, and a revive while there is one.
+	public static void Play(float fSeconds, Func<bool> bDone)
+	{
+		for (float fEnd = Time.time + fSeconds; Time.time < fEnd && !Kneersite.kPlayer.IsDead() && !bDone(); )
+		{
+			BaseEnemy be = BaseEnemy.beNearestEnemy;
+			if (Kneersite.kPlayer.IsRevive())
+			{
+				foreach (string sButton in new string[] { "Watch", "Yes", "No" })
+					if (Host.Click(sButton) == string.Empty)
+						break;
+				Host.Wait(0.1f);
+				Host.Pointer("Switch", true);
+			}
+			else if (Prompt() != null && Time.timeScale < 1)
+				Host.Swipe((QTE_Controller.Swipe)Enum.Parse(typeof(QTE_Controller.Swipe), Prompt()));
+			else if (be != null && !(be is QTEEnemy) && be.bCanBeKilled && be.bInCritical && Kneersite.kPlayer.IsRunning())
+			{
+				// One swing, played out before the next.
+				Host.Click("Heavy_Attack");
+				Host.Wait(0.35f);
+			}
+			else
+				Host.Wait(Host.FRAME);
+		}
+	}
 }

@@ -24,7 +24,6 @@ namespace UnityEngine
 		[NonSerialized] float fStateTime;
 		[NonSerialized] int iEntries;
 		[NonSerialized] bool bJustEntered;
-		[NonSerialized] Dictionary<string, bool> dictBools = new Dictionary<string, bool>();
 
 		// Host API: the event that a clip of this state sends at its normalized time.
 		public void AddClipEvent(string sStateName, float fNormalizedTime, string sMethod, object oArg = null)
@@ -64,10 +63,8 @@ namespace UnityEngine
 
 		public void ResetTrigger(string sName) { }
 
-		public void SetBool(string sName, bool bValue)
-		{
-			dictBools[sName] = bValue;
-		}
+		// No parameter drives a state here.
+		public void SetBool(string sName, bool bValue) { }
 
 		public void Rebind()
 		{
