@@ -60,13 +60,12 @@ public class Description_Consumable_UI : MonoBehaviour {
 		bGold.gameObject.SetActive(true);
 		bShards.gameObject.SetActive(true);
 		bGold.interactable = Consumable.cConsumable.GetGoldGood(iIndex).CanAfford();
-		bShards.interactable = Consumable.cConsumable.GetShardGood(iIndex).CanAfford();
+		bShards.interactable = Consumable.cConsumable.GetShardGood(iIndex).CanAfford() && bUnlocked;
 		bPurchased.interactable = StoreInventory.GetItemBalance(Consumable.cConsumable.GetGoldGood(iIndex).ItemId) > 0;
 
 		if (goLock != null)
 		{
 			goLock.SetActive(!bUnlocked);
-			bShards.interactable = bShards.interactable && bUnlocked;
 		}
 	}
 

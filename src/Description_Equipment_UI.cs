@@ -73,8 +73,8 @@ public class Description_Equipment_UI : MonoBehaviour {
 			tGold.text = (Equipment.eEquipment.iCost[i] / 100).ToString("N0");
 
 			bUnlocked = Kneersite.kPlayer.rlRanks.IsUnlocked((Equipment.EquipmentType)i);
-			Refresh();
 		}
+		Refresh();
 	}
 	
 	public void BuyGold()

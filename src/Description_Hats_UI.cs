@@ -99,7 +99,7 @@ public class Description_Hats_UI : MonoBehaviour {
 					tCondition.text = "Kneersite's Cache";
 					bUnlocked = vgCheck.GetBalance() > 0;
 				}
-				else if (vgCheck.Name.Contains("Hair"))
+				else if (vgCheck.Name.Contains("Mohawk"))
 				{
 					tCondition.text = "Like on fb";
 					bUnlocked = true;

@@ -290,6 +290,11 @@ public class Description_UI : MonoBehaviour
         }
         else
         {
+            // A forge that runs, after a restart too, keeps the reduced gold price it shows.
+            if (Forge_Manager.IsForging(wCurrWeapon.sID + "_FORGE", true))
+            {
+                wCurrWeapon.GetGoldGood().PurchaseType = new PurchaseWithVirtualItem("DMS_CURRENCY_GOLD", wCurrWeapon.iReducedGoldCost);
+            }
             bGold.gameObject.SetActive(true);
             bShards.gameObject.SetActive(wCurrWeapon.GetComponent<ExpansionWeapons>() == null);
             bForge.gameObject.SetActive(wCurrWeapon.GetComponent<ExpansionWeapons>() != null);

@@ -50,7 +50,7 @@ public class Equipment : MonoBehaviour
                                        ShopAssets.DMS_EQUIPMENT_CLAWS_SHARDS,
                                        ShopAssets.DMS_EQUIPMENT_SHIELD_SHARDS,
                                        ShopAssets.DMS_EQUIPMENT_SHIELD_SHARDS,
-                                       ShopAssets.DMS_EQUIPMENT_PENDANT_GOLD};
+                                       ShopAssets.DMS_EQUIPMENT_PENDANT_SHARDS};
     public AudioClip acEquipReady;
     public AudioClip[] acEquipUse;
     float fCharge;
@@ -163,11 +163,12 @@ public class Equipment : MonoBehaviour
     }
 
     /// <summary>
-    /// Returning while active stops a second use from restarting the timer or stacking effects.
+    /// Returning while active stops a second use from restarting the timer or stacking effects,
+    /// and an item below a full charge cannot be used.
     /// </summary>
     public void Use(AudioSource asSource = null)
     {
-        if (bActive)
+        if (bActive || ChargeAmount() < 1)
             return;
         switch (eType)
         {

@@ -84,6 +84,10 @@ public class ExpansionWeapons : MonoBehaviour {
 		// The value is stored after listeners run.
 		InventoryUpdate(args);
 		KeyValueStorage.SetValue(pPart.ToString(), "TRUE");
+		// A gem also goes to the store balance that the gem buttons and the forge read.
+		if (args.iType == InventoryUpdateEventArgs.ItemType.Gem) {
+			StoreInventory.GiveItem("DMS_GEM_" + pPart.ToString().ToUpper(), 1);
+		}
 	}
 	
 	public static void GiveTierBlueprint (int tier) {

@@ -8,6 +8,7 @@ public class GUI_SoomlaStore : MonoBehaviour {
 	void Start () {
 		SoomlaStore.Initialize(new ShopAssets());
 		SoomlaProfile.Initialize();
+		StoreEvents.OnCurrencyBalanceChanged += onCurrencyBalanceChanged;
 
 		// On the first launch no weapon is wielded, so the free Cursed Katana is given, forged and equipped
 		bool bWielded = false;
@@ -22,5 +23,19 @@ public class GUI_SoomlaStore : MonoBehaviour {
 
 		Loading_UI.lLoading.SoomlaStoreDone();
 		Loading_UI.lLoading.SoomlaProfileDone();
+	}
+
+	// Every gold and shards counter shows the new balance
+	static void onCurrencyBalanceChanged (VirtualCurrency vcCurrency, int iBalance, int iAmountAdded) {
+		if(Gold_UI.instances != null){
+			foreach(Gold_UI gui in Gold_UI.instances){
+				gui.Refresh();
+			}
+		}
+		if(Shards_UI.instances != null){
+			foreach(Shards_UI s in Shards_UI.instances){
+				s.Refresh();
+			}
+		}
 	}
 }

@@ -692,6 +692,6 @@ public class Kneersite : MonoBehaviour {
 		}
 
 		// Checking the critcal
-		fCriticalDuration = fBaseCritDuration * fWeaponRange * (Equipment.eEquipment.IsActive(Equipment.EquipmentType.Tea) ? 1.5f : 1.0f);
+		fCriticalDuration = fBaseCritDuration * fWeaponRange * (Equipment.eEquipment.IsActive(Equipment.EquipmentType.Tea) ? 1.5f : 1.0f) * (Consumable.cConsumable.IsSelected(Consumable.ConsumableType.Critical_Striking) ? 1.25f : 1.0f);
 	}
 }

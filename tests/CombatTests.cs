@@ -31,9 +31,11 @@ public class CombatTests
 		return go.GetComponent<BaseEnemy>();
 	}
 
+	// Used at once: Planned Approach keeps the item charged.
 	static void Equip(E eType)
 	{
 		Equipment.eType = eType;
+		Consumable.cType = Consumable.ConsumableType.Planned_Approach;
 		Equipment.eEquipment.Use();
 	}
 

@@ -72,6 +72,7 @@ public class RunTests
 		StoreInventory.EquipVirtualGood(ShopAssets.DMS_EQUIPMENT_ORDERS_ID);
 		Kneersite.kPlayer.Reset(false);
 		Host.Wait(1);
+		Consumable.cType = Consumable.ConsumableType.Planned_Approach;
 		Host.Click("Use_Equipment");
 		Host.Pointer("Switch", true);
 		Host.Wait(9);

@@ -41,6 +41,7 @@ public class ShopTests
 		TestGame.Start();
 		Give("DMS_CURRENCY_SHARDS", 2000);
 		Give("DMS_CURRENCY_GOLD", 20);
+		Assert.Equal("020", TextOf("Gold_Text"));
 		Open("Equipment");
 		Host.Click("Ninja Cache");
 		Assert.Equal("adds a tenth to your score", TextOf("Equipment_Ability"));
@@ -62,6 +63,7 @@ public class ShopTests
 		Host.Pointer("Switch", true);
 		Host.Wait(3);
 		Assert.Equal(0.2f, Equipment.eEquipment.ChargeAmount(), 3);
+		Consumable.cType = C.Planned_Approach;
 		float fScore = Kneersite.kPlayer.fScore;
 		Host.Click("Use_Equipment");
 		Assert.InRange(Kneersite.kPlayer.fScore, fScore * 1.1f, fScore * 1.1f + 0.5f);
@@ -108,6 +110,7 @@ public class ShopTests
 		Assert.Equal(1, StoreInventory.GetItemBalance(ShopAssets.DMS_HAT_TIGER_HEAD_ID));
 
 		Host.Click("Mohawk");
+		Assert.Equal("Like on fb", TextOf("Hat_Condition"));
 		Host.Click("Hat_Buy");
 		Assert.Contains("[url] https://www.facebook.com/YOUR_FACEBOOK_PAGE_ID", TestGame.Output);
 		Assert.Equal(1, StoreInventory.GetItemBalance(ShopAssets.DMS_HAT_MOHAWK_ID));
@@ -133,7 +136,7 @@ public class ShopTests
 		Give("DMS_CURRENCY_GOLD", 12);
 		Give("DMS_CURRENCY_SHARDS", 2500);
 		Give(ShopAssets.DMS_WEAPON_KUNASAGI_ID, 1);
-		Give(ShopAssets.DMS_GEM_RUBY_ID, 1);
+		ExpansionWeapons.GivePart(ExpansionWeapons.Parts.Ruby);
 		ExpansionWeapons.GivePart(ExpansionWeapons.Parts.Forgotten_Blade);
 		ExpansionWeapons.GivePart(ExpansionWeapons.Parts.Imperial_Hilt);
 		Open("Weapons");
@@ -223,6 +226,13 @@ public class ShopTests
 		Assert.True(Forge_Manager.IsForging(sForge) && !Forge_Manager.IsForged(sForge));
 		Assert.Equal(0, StoreInventory.GetItemBalance(ShopAssets.DMS_WEAPON_TAKEDAS_SPEAR_ID));
 
+		// A restart gives the gold good its registered price again; the running forge keeps the
+		// reduced one.
+		Kneersite.kPlayer.lhHand.Weapons[(int)W.Takeda_Spear].GetGoldGood().PurchaseType = new PurchaseWithVirtualItem(ShopAssets.DMS_CURRENCY_GOLD_ID, 12);
+		Host.Click("Hellfire");
+		Host.Click("Takeda_Spear");
+		Assert.Equal("y n 6", Buttons("Weapon_Buy_Gold", "Weapon_Buy_Shards") + " " + TextOf("Weapon_Gold_Cost"));
+
 		// The ten minutes pass: the finish time is moved back; the cached reading keeps the old
 		// time until the spear is chosen again.
 		KeyValueStorage.SetValue(sForge, DateTime.Now.AddSeconds(-1).ToString());
@@ -263,10 +273,18 @@ public class ShopTests
 		Assert.Equal(1, e.ChargeAmount());
 		Consumable.cType = C.None;
 		Equipment.eType = E.Tea;
+		// Below a full charge it cannot be used.
+		e.Use();
+		Assert.False(e.IsActive());
+		for (int i = 0; i < 8; i++)
+			e.IncrementKills();
 		e.Use();
 		Host.Wait(1);
 		Assert.True(e.ChargeAmount() < 1);
 		Assert.Equal(0.75f, Kneersite.kPlayer.fCriticalDuration, 3);
+		Consumable.cType = C.Critical_Striking;
+		Host.Wait(0.02f);
+		Assert.Equal(0.9375f, Kneersite.kPlayer.fCriticalDuration, 3);
 	}
 
 	[Fact]
@@ -282,17 +300,22 @@ public class ShopTests
 		Assert.Equal("y n -", Buttons(sEquipment));
 		Host.Click("Iron Chain");
 		Assert.Equal("n n -", Buttons(sEquipment));
+		Host.Click("Shinobi Robes");
+		Assert.Equal("- - y", Buttons(sEquipment));
 		Host.Click("Samurai Armour");
 		Assert.Equal("y y -", Buttons(sEquipment));
 		Host.Click("Equipment_Buy_Gold");
 		Assert.Equal("- - y", Buttons(sEquipment));
+		Assert.All(Enum.GetValues(typeof(E)).Cast<E>().Where(e => e != E.None), e => Assert.Equal(ShopAssets.DMS_CURRENCY_SHARDS_ID, ((PurchaseWithVirtualItem)Equipment.eEquipment.GetShardGood((int)e).PurchaseType).TargetItemId));
 
+		// A rank-locked consumable that is selected opens with its shards button locked.
+		Give(ShopAssets.DMS_CONSUME_TREAD_LIGHTLY_ID, 1);
+		Consumable.cType = C.Tread_Lightly;
 		Open("Consumables");
 		string[] sConsumables = { "Consumable_Buy_Gold", "Consumable_Buy_Shards", "Consumable_Select" };
+		Assert.Equal("n n y", Buttons(sConsumables));
 		Host.Click("Second Chance");
 		Assert.Equal("n y n", Buttons(sConsumables));
-		Host.Click("Tread Lightly");
-		Assert.Equal("n n n", Buttons(sConsumables));
 		StoreInventory.TakeItem("DMS_CURRENCY_SHARDS", 200);
 		Host.Click("Second Chance");
 		Assert.Equal("n n n", Buttons(sConsumables));

@@ -23,16 +23,16 @@ namespace Soomla.Store
 			int iBalance = ReadBalance(sItemId) + iAmount;
 			if (viItem is LifetimeVG && iBalance > 1)
 				iBalance = 1;
-			KeyValueStorage.SetValue(sBalancePrefix + sItemId, iBalance.ToString());
+			WriteBalance(viItem, iBalance, iAmount);
 		}
 
 		public static void TakeItem(string sItemId, int iAmount)
 		{
-			Find(sItemId);
+			VirtualItem viItem = Find(sItemId);
 			int iBalance = ReadBalance(sItemId);
 			if (iBalance < iAmount)
 				throw new InsufficientFundsException("Cannot take " + iAmount + " of " + sItemId + ": the balance is " + iBalance);
-			KeyValueStorage.SetValue(sBalancePrefix + sItemId, (iBalance - iAmount).ToString());
+			WriteBalance(viItem, iBalance - iAmount, -iAmount);
 		}
 
 		public static void EquipVirtualGood(string sGoodItemId)
@@ -86,10 +86,25 @@ namespace Soomla.Store
 			return int.TryParse(KeyValueStorage.GetValue(sBalancePrefix + sItemId), out iBalance) ? iBalance : 0;
 		}
 
+		// A currency's change is announced through StoreEvents.
+		private static void WriteBalance(VirtualItem viItem, int iBalance, int iAdded)
+		{
+			KeyValueStorage.SetValue(sBalancePrefix + viItem.ItemId, iBalance.ToString());
+			if (viItem is VirtualCurrency)
+				StoreEvents.OnCurrencyBalanceChanged((VirtualCurrency)viItem, iBalance, iAdded);
+		}
+
 		private static void UnEquipIfEquipped(string sGoodItemId)
 		{
 			if (KeyValueStorage.GetValue(sEquippedPrefix + sGoodItemId) == "true")
 				KeyValueStorage.SetValue(sEquippedPrefix + sGoodItemId, "false");
 		}
+	}
+
+	// The store's events: OnCurrencyBalanceChanged gets the currency, its new balance and the
+	// amount added.
+	public static class StoreEvents
+	{
+		public static System.Action<VirtualCurrency, int, int> OnCurrencyBalanceChanged = delegate {};
 	}
 }
