@@ -47,8 +47,9 @@ public static partial class Scenes
 		Renderer(goHand, "Hand");
 		k.aMain = goHand.AddComponent<Animator>();
 		k.aMain.bTriggerRestarts = true;
+		// The blood trail comes with the blow, while the enemy it killed is still the nearest.
 		foreach (string sAttack in new string[] { "Normal_Sword", "Normal_Axe", "Normal_Staff", "Heavy_Sword", "Heavy_Axe", "Heavy_Staff", "Jump_Attack" })
-			k.aMain.AddClipEvent(sAttack, 0.3f, "CreateBloodTrail");
+			k.aMain.AddClipEvent(sAttack, 0, "CreateBloodTrail");
 		k.aMain.AddClipEvent("Death_Chess", 0.5f, "CreatePiece");
 		k.aMain.AddClipEvent("Weapon_Throw", 0.2f, "HideWeapon");
 		goHand.AddComponent<Rigidbody2D>().isKinematic = true;

@@ -50,7 +50,8 @@ public class Background_Music : MonoBehaviour
     //general play music
     void PlayAudioClip(AudioClip acClip)
     {
-        //reset audio player
+        //reset audio player, a fade out included
+        bFadeOut = false;
         asPlayer.Stop();
         asPlayer.volume = fMainVolume;
         asPlayer.loop = true;
@@ -72,7 +73,7 @@ public class Background_Music : MonoBehaviour
         if(!Kneersite.kPlayer.CanChoose() && asPlayer.clip == acMusic[0] && !bFadeOut)
         {
             //pick another song to play next
-            iCurrIndex = Random.Range(1, acMusic.Length - 1);
+            iCurrIndex = Random.Range(1, acMusic.Length);
             //prepare for fade out
             bFadeOut = true;
             //start to play next song after four seconds

@@ -4,7 +4,8 @@ public class Menu_Close_Button : MonoBehaviour {
 	// The close button of the menu panel that was opened last
 	public static Menu_Close_Button mcButton;
 
-	void Awake () {
+	// Each time its panel opens
+	void OnEnable () {
 		mcButton = this;
 	}
 

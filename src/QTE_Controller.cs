@@ -70,7 +70,6 @@ public class QTE_Controller : MonoBehaviour
 
 	public void MakeQTE(int iCount, System.Action<bool> saCallback)
 	{
-		// The callback stays set for later calls that do not pass one.
 		callback = saCallback; 
 		MakeQTE (iCount);
 	}
@@ -383,6 +382,11 @@ public class QTE_Controller : MonoBehaviour
 		if (callback != null)
 		{
 			callback(bSuccess);
+			// Only the quick time event it came with is answered.
+			if (iNumber <= 0)
+			{
+				callback = null;
+			}
 		}
 	}
 

@@ -177,8 +177,12 @@ public class Tutorial : MonoBehaviour {
             goCurrent.SetActive(false);
         }
 
-        // The current speed is saved so Clicked can restore it after the pause.
-        fTimeScale = Time.timeScale;
+        // The speed from before the first pause is saved so Clicked can restore it; a slide shown
+        // over another keeps it.
+        if (!goMainPanel.activeSelf)
+        {
+            fTimeScale = Time.timeScale;
+        }
         Time.timeScale = 0f;
 
         switch (sType)

@@ -48,6 +48,7 @@ public class ExpansionTests
 		Assert.Equal(5, Tengu_Enemy.iAppearanceNumber);
 		Assert.Equal(1, StaticHelper.GetStoredValue(StaticHelper.sTenguKillsId));
 		Assert.True(StaticHelper.GetStoredValue(StaticHelper.sRoninKillsId) > 0 && StaticHelper.GetStoredValue(StaticHelper.sJojinKillsId) > 0);
+		Assert.DoesNotContain("MissingReferenceException", TestGame.Output);
 		Assert.True(InState(Engine.Find("Blueprint_Notice").transform, "Show"));
 
 		// The part the Tengu gave shows in the inventory.
@@ -85,9 +86,16 @@ public class ExpansionTests
 		Host.Wait(0.5f);
 		Assert.True(r.transform.position.x > fX + 4);
 		Assert.Equal(0, Kneersite.kPlayer.fShards);
-		TestGame.Play(3, () => Kneersite.kPlayer.fShards > 0);
-		Host.Wait(0.5f);
-		Assert.Equal(6, Kneersite.kPlayer.fShards);
+		// Its jump lands it just behind the block's other enemy, with the next block's ahead; each
+		// blow kills its own enemy.
+		float fAhead = r.transform.position.x - Kneersite.kPlayer.transform.position.x;
+		HeavyEnemy h = Spawn<HeavyEnemy>(Level_Blocks.lbBlocks.goHeavyEnemy, fAhead - 1.3f);
+		float fHeavyX = h.transform.position.x;
+		Spawn<NormalEnemy>(Level_Blocks.lbBlocks.goNormalEnemy, fAhead + 4);
+		TestGame.Play(3, () => h == null);
+		Assert.True(Kneersite.kPlayer.transform.position.x < fHeavyX);
+		TestGame.Play(3, () => r == null);
+		Assert.Equal(2 + 6, Kneersite.kPlayer.fShards);
 		Assert.Equal(1, StaticHelper.GetStoredValue(StaticHelper.sRoninKillsId));
 
 		// The Jojin leaps above the player after the first hit and falls to the swipe.
@@ -166,5 +174,10 @@ public class ExpansionTests
 		Host.Wait(1.5f);
 		ExpansionWeapons.GiveTierBlueprint(2);
 		Assert.True(InState(Engine.Find("Blueprint_Notice").transform, "Show"));
+
+		// A chooser closes the panel that was opened last.
+		foreach (string sButton in new string[] { "Menu", "Menu_Close", "Inventory", "Inventory_Close", "Menu", "Weapons_Button" })
+			Host.Click(sButton);
+		Assert.Null(Engine.Find("Menu_Panel"));
 	}
 }

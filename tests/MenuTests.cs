@@ -45,6 +45,7 @@ public class MenuTests
 			}
 			return false;
 		});
+		Assert.True(Background_Music.bmMusic.asPlayer.isPlaying);
 		Assert.Equal(System.Linq.Enumerable.Distinct(lSlides), lSlides);
 		Assert.Contains("Normal_Slide", lSlides);
 		Assert.True(hsObstacles.Count > 1);
@@ -74,6 +75,10 @@ public class MenuTests
 			Host.Click(sButton);
 		Assert.True(Shown("Equipment_Slide"));
 		Assert.Equal(0, Time.timeScale);
+		// A slide shown over another keeps the speed from before the first pause.
+		Tutorial.tHandler.ShowSlide(Tutorial.Slides.Ronin);
+		Host.Click("Tutorial_OK");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -117,7 +122,7 @@ public class MenuTests
 	[Fact]
 	public void MusicFadesToATrackAndSoundsFollowTheGame()
 	{
-		TestGame.Start(1);
+		TestGame.Start(7);
 		AudioSource asMusic = Background_Music.bmMusic.asPlayer;
 		Assert.Equal("Title", asMusic.clip.name);
 		Assert.True(asMusic.isPlaying);
@@ -144,7 +149,8 @@ public class MenuTests
 		Assert.True(asSlomo.isPlaying);
 
 		TestGame.Play(5, () => asMusic.clip != null);
-		Assert.Contains(asMusic.clip.name, new string[] { "Track_1", "Track_2", "Track_3" });
+		// The last track can come as well.
+		Assert.Equal("Track_3", asMusic.clip.name);
 		Assert.True(asMusic.isPlaying);
 	}
 
