@@ -25,6 +25,7 @@ public class Description_Equipment_UI : MonoBehaviour {
 	void Start () {
 		goLock = Instantiate(goLocked) as GameObject;
 		goLock.GetComponent<RectTransform>().SetParent(bShards.transform, false);
+		goLock.SetActive(!bUnlocked);
 	}
 	void OnEnable()
 	{

@@ -16,8 +16,8 @@ public class Description_Hats_UI : MonoBehaviour {
 	private int iIndex;
 	
 	//Inherited Methods
-	// Use this for initialization
-	void Start () {
+	// The lock is made before OnEnable sets the first description
+	void Awake () {
 		goLock = Instantiate(goLocked) as GameObject;
 		goLock.GetComponent<RectTransform>().SetParent(bBuy.transform, false);
 	}

@@ -102,6 +102,7 @@ public class Description_UI : MonoBehaviour
         {
             wsbCurrentButton = wsbCurrent;
             wCurrWeapon = Kneersite.kPlayer.lhHand.Weapons[iNum];
+            bUnlocked = Kneersite.kPlayer.rlRanks.IsUnlocked(wCurrWeapon.cWeaponName);
             if (wCurrWeapon.GetComponent<ExpansionWeapons>() != null)
             {
                 uiWeaponIcon.gameObject.SetActive(false);
@@ -157,6 +158,7 @@ public class Description_UI : MonoBehaviour
                     {
                         StoreInventory.UnEquipVirtualGood(sGemID);
                         ChangeGemSprite(null);
+                        sGemID = null;
                     }
                 }
                 else
@@ -220,9 +222,6 @@ public class Description_UI : MonoBehaviour
             uiScore.rectTransform.sizeDelta = 
                 new Vector2(Mathf.Lerp(MIN_BAR_LENGTH, MAX_BAR_LENGTH, (wCurrWeapon.fScoreMulti - MIN_SCORE) / (MAX_SCORE - MIN_SCORE)), 11);
 
-            // Updated after the lock overlay is set above, so for a normal weapon that overlay
-            // uses the previous weapon's unlock state.
-            bUnlocked = Kneersite.kPlayer.rlRanks.IsUnlocked(wCurrWeapon.cWeaponName);
             UpdateBoughtStatus();
         }
     }

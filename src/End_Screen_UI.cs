@@ -109,7 +109,7 @@ public class End_Screen_UI : MonoBehaviour
 		// Checked once when shown; the button does not update if an ad becomes ready later.
 		bWatchAds.interactable = Advertisement.IsReady("rewardedVideoZone");
 
-		GooglePlayGames.PlayGamesPlatform.Instance.Events.IncrementEvent("YOUR_GPGS_EVENT_SHARDS_TOTAL_ID", 1);
+		GooglePlayGames.PlayGamesPlatform.Instance.Events.IncrementEvent("YOUR_GPGS_EVENT_SHARDS_TOTAL_ID", (uint)fTotal);
 		GooglePlayGames.PlayGamesPlatform.Instance.IncrementAchievement("YOUR_GPGS_ACHIEVEMENT_RECOVER_ID", 1, (bool success) => {});
 	}
 	#endregion

@@ -11,11 +11,14 @@ public static class Forge_Manager
 
     /// <summary>
     /// Stores the time the forge finishes as a string; zero seconds means it is finished at once.
+    /// The cached readings are dropped, so the next checks read the new forge.
     /// </summary>
     public static void StartForging(string sId, int iSeconds)
     {
         string sDate = DateTime.Now.AddSeconds(iSeconds).ToString();
         Soomla.KeyValueStorage.SetValue(sId, sDate);
+        sPrevForgingId = null;
+        sPrevForgedId = null;
     }
 
     /// <summary>

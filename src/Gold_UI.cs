@@ -24,9 +24,9 @@ public class Gold_UI : MonoBehaviour
 		Refresh();
 	}
 
-	void OnDisable()
+	void OnDestroy()
 	{
-		// Disabled instances leave the list and are not added back, since Awake runs only once.
+		// Disabled instances stay in the list, so they show the current balance when enabled again.
 		instances.Remove(this);
 	}
 

@@ -21,6 +21,10 @@ public class InventoryWeapon : MonoBehaviour {
 		ExpansionWeapons.InventoryUpdate += ExpansionWeapons_InventoryUpdate;
 	}
 
+	void OnDestroy() {
+		ExpansionWeapons.InventoryUpdate -= ExpansionWeapons_InventoryUpdate;
+	}
+
 	/// <summary>
 	/// Each update clears all flags first, so only the part or blueprint named by the latest update
 	/// keeps pulsing.

@@ -33,8 +33,8 @@ public static class SaveData
 			// The binder rejects every type but SavedData, so a tampered or foreign file throws
 			// instead of building other objects.
 			bf.Binder = new SavedDataBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/save.dms", FileMode.Open);
-			// A corrupt file throws here and the stream stays open; there is no catch.
+			// A corrupt file throws here; the stream is still closed on the way out.
+			using FileStream file = File.Open(Application.persistentDataPath + "/save.dms", FileMode.Open);
 			SavedData data = (SavedData)bf.Deserialize(file);
 			file.Close();
 

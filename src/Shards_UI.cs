@@ -31,7 +31,7 @@ public class Shards_UI : MonoBehaviour
 		Refresh();
 	}
 
-	void OnDisable()
+	void OnDestroy()
 	{
 		instances.Remove(this);
 	}

@@ -42,6 +42,13 @@ public class ShopTests
 		Give("DMS_CURRENCY_SHARDS", 2000);
 		Give("DMS_CURRENCY_GOLD", 20);
 		Assert.Equal("020", TextOf("Gold_Text"));
+		// Counters hidden while a balance changes show the new balance when shown again.
+		GameObject[] goCounters = { Engine.Find("Gold"), Engine.Find("Shards") };
+		Array.ForEach(goCounters, go => go.SetActive(false));
+		Give("DMS_CURRENCY_GOLD", 1);
+		Give("DMS_CURRENCY_SHARDS", 1);
+		Array.ForEach(goCounters, go => go.SetActive(true));
+		Assert.Equal("021 2,001", TextOf("Gold_Text") + " " + TextOf("Shards_Text"));
 		Open("Equipment");
 		Host.Click("Ninja Cache");
 		Assert.Equal("adds a tenth to your score", TextOf("Equipment_Ability"));
@@ -149,6 +156,13 @@ public class ShopTests
 
 		Host.Click("Kunasagi");
 		Assert.Equal("Weapon_Forge is not interactable", Host.Click("Weapon_Forge"));
+		// A gem chosen for one weapon is let go past a forged one, and has to be chosen again.
+		Give(ShopAssets.DMS_WEAPON_MASAKARI_ID, 1);
+		Forge_Manager.StartForging(ShopAssets.DMS_WEAPON_MASAKARI_ID + "_FORGE", 0);
+		Host.Click("Ruby_Gem");
+		Host.Click("Masakari");
+		Host.Click("Kunasagi");
+		Assert.Equal("Weapon_Forge is not interactable", Host.Click("Weapon_Forge"));
 		Host.Click("Ruby_Gem");
 		Host.Click("Weapon_Forge");
 		Assert.Equal(0, StoreInventory.GetItemBalance(ShopAssets.DMS_GEM_RUBY_ID));
@@ -212,6 +226,13 @@ public class ShopTests
 		string sForge = ShopAssets.DMS_WEAPON_TAKEDAS_SPEAR_ID + "_FORGE";
 		Assert.False(Forge_Manager.IsForging(sForge, true) || Forge_Manager.IsForged(sForge, true));
 		Assert.Equal("00:00:00", Forge_Manager.ForgeTimeRemaining(sForge));
+		// A forge started after a cached reading, or started again, is read anew.
+		string sOther = ShopAssets.DMS_WEAPON_MASAMUNE_ID + "_FORGE";
+		Assert.False(Forge_Manager.IsForging(sOther));
+		Forge_Manager.StartForging(sOther, 600);
+		Assert.True(Forge_Manager.IsForging(sOther) && !Forge_Manager.IsForged(sOther));
+		Forge_Manager.StartForging(sOther, 0);
+		Assert.True(Forge_Manager.IsForged(sOther));
 
 		Give("DMS_SCORE", 3000);
 		Give("DMS_CURRENCY_SHARDS", 2500);
@@ -294,6 +315,12 @@ public class ShopTests
 		Give("DMS_SCORE", 1000);
 		Give("DMS_CURRENCY_SHARDS", 200);
 		Give("DMS_CURRENCY_GOLD", 2);
+		// The shards button's lock follows the weapon shown.
+		Open("Weapons");
+		Assert.Equal("", Host.Click("Cursed_Axe"));
+		Assert.Null(Engine.Find("Locked(Clone)"));
+		Host.Click("Takeda_Spear");
+		Assert.NotNull(Engine.Find("Locked(Clone)"));
 		Open("Equipment");
 		string[] sEquipment = { "Equipment_Buy_Gold", "Equipment_Buy_Shards", "Equipment_Equip" };
 		Host.Click("Beckoning Cat");
