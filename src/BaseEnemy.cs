@@ -69,7 +69,10 @@ public abstract class BaseEnemy : MonoBehaviour {
 		
 			BaseEnemy	beSelf = GetComponent(typeof(BaseEnemy)) as BaseEnemy;
 	
-			beSelf.Die();
+			// An obstacle's DeathStart has already called Die.
+			if (GetComponent<Obstacle>() == null) {
+				beSelf.Die();
+			}
 		}
 	}
 

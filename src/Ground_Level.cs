@@ -26,8 +26,8 @@ public class Ground_Level : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other) {
 		bMoveWithSprite = other.gameObject.name.Contains("Stair");
-		// The reference point is taken only once; after that, Update keeps it current.
-		if (v3OnScreenLoc == Vector3.zero) {
+		// The reference point is taken when following starts; after that, Update keeps it current.
+		if (bMoveWithSprite) {
 			v3OnScreenLoc = Camera.main.WorldToViewportPoint(transform.position);
 		}
 	}

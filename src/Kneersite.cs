@@ -220,7 +220,7 @@ public class Kneersite : MonoBehaviour {
 		}
 
 		// Set critical to 0
-		UpdateCritical(false, false);
+		fCritical = 0.0f;
 		// Pending adrenaline display calls are cancelled so the overlay cannot reappear after
 		// death.
 		CancelInvoke("ShowAdrenaline");
@@ -242,14 +242,13 @@ public class Kneersite : MonoBehaviour {
 			ChangeState(State.Death);
 			break;
 		case Death.QTE_Enemy :
-			// Case 2 delays the cut by half a second and returns early, so the layer change below
-			// happens inside neither this call nor the delayed one; the IsInvoking check stops
-			// repeated calls from queuing more than one cut.
+			// Case 2 delays the cut by half a second; the IsInvoking check stops repeated calls from
+			// queuing more than one cut.
 			if(iNum == 2){
 				if(!IsInvoking("Death_Cut")){
 					Invoke("Death_Cut", 0.5f);
 				}
-				return;
+				break;
 			}
 			else Death_Cut();
 			break;
@@ -333,8 +332,8 @@ public class Kneersite : MonoBehaviour {
 		case State.Revive : bValid = (sCurrentState == State.Death); break;
 		}
 		// The change is only recorded here and applied on the next CheckState call, so entry
-		// actions run one frame later.
-		if(bValid)
+		// actions run one frame later; a recorded death is not replaced before it is applied.
+		if(bValid && (sNextState != State.Death || sCurrentState == State.Death))
 			sNextState = sNext;
 	}
 
@@ -344,9 +343,9 @@ public class Kneersite : MonoBehaviour {
 	private void CheckState(){
 		// Just entering the next state, some things happen once
 		if(sCurrentState != sNextState){
-			// fTime is never reset on a state change, so the one- and two-second attack timeouts
-			// below measure from when the run began, not from when the attack started.
+			// The one- and two-second attack timeouts below measure from the state's start.
 			sCurrentState = sNextState;
+			fTime = 0.0f;
 
 			switch(sCurrentState){
 			case State.Idle : 

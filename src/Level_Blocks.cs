@@ -219,7 +219,7 @@ public class Level_Blocks : MonoBehaviour
                     //chance of normal enemy
                     if (bFireballMode && v4Block.x + v4Block.y > 0)
                     {
-                        if ((Random.Range(0, 2) == 0 || v4Block.magnitude == v4Block.x) && v4Block.x > 0)
+                        if ((Random.Range(0, 2) == 0 || v4Block.y <= 0) && v4Block.x > 0)
                         {
                             InstantiateEnemy(goNormalEnemy, ref goLocations[iPlaceholder]);
                             v4Block -= new Vector4(1, 0, 0, 0);

@@ -70,13 +70,21 @@ public class QTE_Controller : MonoBehaviour
 
 	public void MakeQTE(int iCount, System.Action<bool> saCallback)
 	{
-		callback = saCallback; 
+		// A request made while one runs is ignored, and so is its callback.
+		if (iNumber <= 0)
+		{
+			callback = saCallback;
+		}
 		MakeQTE (iCount);
 	}
 
 	public void MakeQTE(int iCount, Swipe[] sDir, System.Action<bool> saCallback)
 	{
-		callback = saCallback; 
+		// A request made while one runs is ignored, and so is its callback.
+		if (iNumber <= 0)
+		{
+			callback = saCallback;
+		}
 		MakeQTE (iCount, sDir);
 	}
 

@@ -75,11 +75,9 @@ public class Tengu_Enemy : QTEEnemy {
 			goArms[iCurrArm].transform.parent = null;
 			goArms[iCurrArm].layer = LayerMask.NameToLayer("Dead 2");
 			foreach (Rigidbody2D rb2dRigidArms in goArms[iCurrArm].GetComponentsInChildren<Rigidbody2D>()) {
-				// Forces go to the arm root once for each rigidbody found in the arm, not to each
-				// child.
-				goArms[iCurrArm].GetComponent<Rigidbody2D>().isKinematic = false;
-				goArms[iCurrArm].GetComponent<Rigidbody2D>().AddForce(new Vector2(90, 150));
-				goArms[iCurrArm].GetComponent<Rigidbody2D>().AddTorque(50);
+				rb2dRigidArms.isKinematic = false;
+				rb2dRigidArms.AddForce(new Vector2(90, 150));
+				rb2dRigidArms.AddTorque(50);
 			}
 			goArms[iCurrArm].transform.DetachChildren();
 			goArms[iCurrArm].GetComponent<PolygonCollider2D>().isTrigger = false;

@@ -72,10 +72,10 @@ public abstract class Two_Phase_Enemies : BaseEnemy {
 	}
 
 	protected void FirstOrSecondAttack() {
-		if (phCurrentPhase == Phase.Idle || phCurrentPhase != Phase.First_Attack) {
+		if (phCurrentPhase == Phase.Idle || phCurrentPhase == Phase.First_Attack) {
 			First_Attack ();
 			phCurrentPhase = Phase.First_Attack;
-		} else if (phCurrentPhase == Phase.Recovery || phCurrentPhase != Phase.Second_Attack) {
+		} else if (phCurrentPhase == Phase.Recovery || phCurrentPhase == Phase.Second_Attack) {
 			Second_Attack ();
 			phCurrentPhase = Phase.Second_Attack;
 		}

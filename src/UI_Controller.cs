@@ -39,7 +39,7 @@ public class UI_Controller : MonoBehaviour {
 	/// <param name="iVal">The gold amount.</param>
 	public void IncrementGold(int iVal)
 	{
-		iValue = iVal;
+		iValue += iVal;
 		GetComponent<Animator>().Play("Gold_Drop_UI", 0, 0.0f);
 	}
 

@@ -79,7 +79,7 @@ public class CombatTests
 
 		be = Spawn(lb.goHeavyEnemy, 4);
 		Host.Click("Heavy_Attack");
-		Host.Wait(1);
+		Host.Wait(1.1f);
 		Assert.True(be == null);
 		Assert.Equal(3, k.fShards);
 		Assert.Equal(11, k.fCritical);
@@ -220,6 +220,11 @@ public class CombatTests
 			Host.Wait(0.6f);
 			Assert.Equal(iGold += c[2], Gold());
 		}
+		// Two drops before the clip gives the gold are both given.
+		UI_Controller.uiController.IncrementGold(1);
+		UI_Controller.uiController.IncrementGold(1);
+		Host.Wait(0.6f);
+		Assert.Equal(iGold + 2, Gold());
 	}
 
 	[Fact]
@@ -245,6 +250,13 @@ public class CombatTests
 			lKinds.Add(string.Join(" ", Engine.Objects.Where(go => !hsBefore.Contains(go) && go.GetComponent<BaseEnemy>() != null).Select(go => go.name.Replace("(Clone)", string.Empty)).Distinct().OrderBy(s => s)));
 		}
 		Assert.Equal(new string[] { "Normal_Enemy Obstacle", "Heavy_Enemy Normal_Enemy Obstacle Ranged_Enemy", "Heavy_Enemy Mini_Boss Normal_Enemy Obstacle Ranged_Enemy" }, lKinds);
+
+		// A block with no heavy enemy never makes one, after a ranged enemy or an obstacle too.
+		lb.v4EasyBlocks = new Vector4[] { Vector4.zero, new Vector4(1, 0, 1, 1) };
+		lb.v4MediumBlocks = lb.v4HardBlocks = lb.v4MiniBossBlocks = lb.v4EasyBlocks;
+		for (int i = 0; i < 20; i++, fX += 20)
+			lb.NextBlock(new Vector3(fX, 0, 0));
+		Assert.DoesNotContain(Engine.Objects, go => go.name == "Heavy_Enemy(Clone)" && go.transform.position.x > fX - 400);
 	}
 
 	[Fact]
@@ -259,9 +271,12 @@ public class CombatTests
 		{
 			Equipment.eEquipment.Deactivate();
 			Equip((E)o[0]);
+			int iOutput = TestGame.Output.Length;
 			BaseEnemy be = Spawn((GameObject)o[1], 0.5f);
 			Host.Wait(0.6f);
 			Assert.True(be == null);
+			// Each foe stopped counts as one kill.
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(TestGame.Output.Substring(iOutput), "event EVENT_ID_ENEMY_KILLED "));
 			Assert.True(k.IsRunning());
 			Assert.Equal((bool)o[2], Equipment.eEquipment.IsActive());
 		}
