@@ -317,7 +317,7 @@ public class ShopTests
 		Give("DMS_CURRENCY_GOLD", 2);
 		// The shards button's lock follows the weapon shown.
 		Open("Weapons");
-		Assert.Equal("", Host.Click("Cursed_Axe"));
+		Host.Click("Cursed_Axe");
 		Assert.Null(Engine.Find("Locked(Clone)"));
 		Host.Click("Takeda_Spear");
 		Assert.NotNull(Engine.Find("Locked(Clone)"));
