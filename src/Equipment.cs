@@ -59,7 +59,7 @@ public class Equipment : MonoBehaviour
     /// <summary>
     /// Empty completion callback passed to IncrementAchievement.
     /// </summary>
-    static System.Action<bool> dm = delegate(bool success) {};
+    static System.Action<bool> saEmptyCallback = delegate(bool success) {};
 #pragma warning restore
 
     public enum EquipmentType
@@ -189,7 +189,7 @@ public class Equipment : MonoBehaviour
                 break;
             case EquipmentType.Pendant:
                 Activate();
-                GooglePlayGames.PlayGamesPlatform.Instance.IncrementAchievement("YOUR_ACHIEVEMENT_ID", 1, dm);
+                GooglePlayGames.PlayGamesPlatform.Instance.IncrementAchievement("YOUR_ACHIEVEMENT_ID", 1, saEmptyCallback);
               break;
             case EquipmentType.Cache:
                 // Cache gives an instant score bonus instead of activating, so bActive stays

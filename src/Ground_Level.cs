@@ -18,9 +18,9 @@ public class Ground_Level : MonoBehaviour {
 	/// </summary>
 	void Update() {
 		if (bMoveWithSprite) {
-			Vector3 a = Camera.main.WorldToViewportPoint(transform.position);
-			Camera.main.transform.Translate(a - v3OnScreenLoc);
-			v3OnScreenLoc = a;
+			Vector3 v3NewOnScreenLoc = Camera.main.WorldToViewportPoint(transform.position);
+			Camera.main.transform.Translate(v3NewOnScreenLoc - v3OnScreenLoc);
+			v3OnScreenLoc = v3NewOnScreenLoc;
 		}
 	}
 

@@ -59,7 +59,7 @@ public class Jojin_Enemy : Two_Phase_Enemies {
 		bool bArm = false;
 		GetComponentInChildren<Rigidbody2D>().isKinematic = true;
 		
-		StaticHelper.IncrementJoninKills();
+		StaticHelper.IncrementJojinKills();
 		
 		DeathAnimation(bTorso, bSmall, bHead, bArm);
 		return true;

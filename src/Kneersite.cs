@@ -89,7 +89,7 @@ public class Kneersite : MonoBehaviour {
 		}
 	}
 
-	// Invoked on Kneersite's death
+	// Invoked on the Tengu's death
 	public void TenguHasDied(){
 		// The end screen appears five seconds later; detaching the camera first stops it from
 		// following the body during that delay.
@@ -449,25 +449,25 @@ public class Kneersite : MonoBehaviour {
 		}
 
 		// Chance to award gold at a critical of 10 and at every multiple of 20
-		int a = 0;
+		int iGoldChance = 0;
 		// At a critical of 10 the gold chance is 1 in 20, or 1 in 10 when the complete pack is
 		// owned; at 20, 40, 60 it is 1 in 10, or 1 in 5.
 		if((int)fCritical == 10){
-			a = ShopAssets.DMS_IAP_COMPLETE_PACK.GetBalance() > 0 ? 10 : 20;
+			iGoldChance = ShopAssets.DMS_IAP_COMPLETE_PACK.GetBalance() > 0 ? 10 : 20;
 		}
 		else if(fCritical > 0.0f && ((int)fCritical) % 20 == 0){
-			a = ShopAssets.DMS_IAP_COMPLETE_PACK.GetBalance() > 0 ? 5 : 10;
+			iGoldChance = ShopAssets.DMS_IAP_COMPLETE_PACK.GetBalance() > 0 ? 5 : 10;
 		}
 
 		// Choji oil doubles the chance
 		if(Consumable.cConsumable.IsSelected(Consumable.ConsumableType.Choji_Oil)){
 			// Halving the range doubles the chance: 1 in 20 becomes 1 in 10; a range of 1 gives a
 			// certain award.
-			a /= 2;
+			iGoldChance /= 2;
 		}
 
 		// Call the method
-		if(a > 0 && Random.Range(0, a) == 0){
+		if(iGoldChance > 0 && Random.Range(0, iGoldChance) == 0){
 			UI_Controller.uiController.IncrementGold(1);
 
 			// Awarding the court jester achievement

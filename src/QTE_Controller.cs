@@ -167,14 +167,14 @@ public class QTE_Controller : MonoBehaviour
 		if (Input.touchCount > 0)
 		{
 			// Only the most recent touch is read, so extra fingers replace the one being tracked.
-			Touch Touch = Input.GetTouch(Input.touchCount - 1);
-			switch (Touch.phase)
+			Touch tTouch = Input.GetTouch(Input.touchCount - 1);
+			switch (tTouch.phase)
 			{
 			//If the player first bgins to touch the screen start off the swipe detection with restarting the swipe phase
 			case TouchPhase.Began:
 				bCouldBeSwipe = true;
 				fTouchTime = Time.time;
-				v2TouchStart = Touch.position;
+				v2TouchStart = tTouch.position;
 				break;
 
 			//If we detect any other other phases, there isn't an action required for those
@@ -184,7 +184,7 @@ public class QTE_Controller : MonoBehaviour
 			//When the touch has ended, check if the time and number of pixels travelled fall within a certain threshold
 			case TouchPhase.Ended:
 				{
-					v2TouchEnd = Touch.position;
+					v2TouchEnd = tTouch.position;
 					fTouchTime = Time.time - fTouchTime;
 
 					// Times are scaled by timeScale because Time.time runs slowly in slow motion.

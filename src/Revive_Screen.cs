@@ -22,9 +22,9 @@ public class Revive_Screen : MonoBehaviour
 	{
 		// Assumes the revive is priced in a virtual item; another purchase type makes this cast
 		// throw.
-		int iRangeSummon = ((PurchaseWithVirtualItem)ShopAssets.DMS_REVIVE.PurchaseType).Amount;
-		tCost.text = iRangeSummon.ToString();
-		bYes.interactable = StoreInventory.GetItemBalance("DMS_CURRENCY_GOLD") >= iRangeSummon;
+		int iRevivePrice = ((PurchaseWithVirtualItem)ShopAssets.DMS_REVIVE.PurchaseType).Amount;
+		tCost.text = iRevivePrice.ToString();
+		bYes.interactable = StoreInventory.GetItemBalance("DMS_CURRENCY_GOLD") >= iRevivePrice;
 
 		if (ShopAssets.DMS_IAP_COMPLETE_PACK.GetBalance() > 0)
 		{
@@ -77,11 +77,11 @@ public class Revive_Screen : MonoBehaviour
 	{
 		try
 		{
-			int iRangeSummon = ((PurchaseWithVirtualItem)ShopAssets.DMS_REVIVE.PurchaseType).Amount;
+			int iRevivePrice = ((PurchaseWithVirtualItem)ShopAssets.DMS_REVIVE.PurchaseType).Amount;
 			// Throws when gold is short, skipping the rest so the price is unchanged.
-			StoreInventory.TakeItem("DMS_CURRENCY_GOLD", iRangeSummon);
+			StoreInventory.TakeItem("DMS_CURRENCY_GOLD", iRevivePrice);
 			// Each paid revive doubles the next price. Example: 1, 2, 4, 8.
-			ShopAssets.DMS_REVIVE.PurchaseType = new PurchaseWithVirtualItem("DMS_CURRENCY_GOLD", iRangeSummon * 2);
+			ShopAssets.DMS_REVIVE.PurchaseType = new PurchaseWithVirtualItem("DMS_CURRENCY_GOLD", iRevivePrice * 2);
 			Social.ReportProgress("YOUR_GPGS_ACHIEVEMENT_PHOENIX_ID", 100.0f, (bool success) => {});
 			Callback(true);
 			gameObject.SetActive(false);

@@ -21,7 +21,7 @@ public static class StaticHelper {
 		Increment(sRoninKillsId);
 	}
 
-	public static void IncrementJoninKills(){
+	public static void IncrementJojinKills(){
 		Increment(sJojinKillsId);
 	}
 
