@@ -60,18 +60,16 @@ public abstract class BaseEnemy : MonoBehaviour {
 	/// through DeathStart before Die, because Die does nothing while bActive is still true.
 	/// </summary>
 	public void Suicide () {
-		if (GetComponent(typeof(Two_Phase_Enemies)) != null) {
-			(GetComponent(typeof(Two_Phase_Enemies)) as Two_Phase_Enemies).ForceDeath();
+		if (GetComponent<Two_Phase_Enemies>() != null) {
+			GetComponent<Two_Phase_Enemies>().ForceDeath();
 		} else if (GetComponent<Tengu_Enemy>() != null) {
 			GetComponent<Tengu_Enemy>().LooseArmOrDie();
 		} else {
 			DeathStart(false);
-		
-			BaseEnemy	beSelf = GetComponent(typeof(BaseEnemy)) as BaseEnemy;
 	
 			// An obstacle's DeathStart has already called Die.
 			if (GetComponent<Obstacle>() == null) {
-				beSelf.Die();
+				Die();
 			}
 		}
 	}

@@ -45,8 +45,7 @@ public class Consumable_Selection_Button : MonoBehaviour, IPointerDownHandler, I
 			goLockInst = Instantiate(goLock) as GameObject;
 			goLockInst.GetComponent<RectTransform>().SetParent(transform, false);
 			goLockInst.GetComponent<Image>().sprite = GetComponent<Image>().sprite;
-			RankList rlList = Kneersite.kPlayer.rlRanks;
-			int iCheck = rlList.GetUnlockNumber(UI_Menu_Disable.Choosable.None, Equipment.EquipmentType.None, cType, Hats.HatType.None);
+			int iCheck = Kneersite.kPlayer.rlRanks.GetUnlockNumber(UI_Menu_Disable.Choosable.None, Equipment.EquipmentType.None, cType, Hats.HatType.None);
 			if (iCheck == -2)
 				goLockInst.GetComponentInChildren<Text>().text = "knight's\nmove";
 			else

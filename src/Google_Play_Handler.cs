@@ -5,8 +5,6 @@ using GooglePlayGames.BasicApi;
 
 public class Google_Play_Handler : MonoBehaviour {
 
-	static System.Action<bool> ef;
-
 	void Awake()
 	{
 	}

@@ -67,14 +67,14 @@ public class Level_Blocks : MonoBehaviour
         }
 
         //recalculate probabilities by taking ratio of current time and time of next block
-        float fRatio = (float)(iTimeIndex - iProbabilities[i, 0]) / (float)(iProbabilities[i + 1, 0] - iProbabilities[i, 0]);
+        float fRatio = (float)(iTimeIndex - iProbabilities[i, 0]) / (iProbabilities[i + 1, 0] - iProbabilities[i, 0]);
 
         int[] iProbability = new int[4];
         // Columns 1 to 4 become iProbability[0..3]. The int cast truncates, so the four shares can
         // add up to slightly under 100.
         for (int j = 1; j < 1 + 4; j++)
         {
-            iProbability[j - 1] = (int)(Mathf.Lerp((float)iProbabilities[i, j], (float)iProbabilities[i + 1, j], fRatio));
+            iProbability[j - 1] = (int)Mathf.Lerp(iProbabilities[i, j], iProbabilities[i + 1, j], fRatio);
         }
 
         //select probability category randomly

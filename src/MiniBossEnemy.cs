@@ -43,7 +43,7 @@ public class MiniBossEnemy : QTEEnemy {
 
 		DeathAnimation(bCut, bAttackDir, bHeadless, bSwordAnim);
 
-		((UI_Controller.uiController as MonoBehaviour).GetComponent<Animator>()).Play("Blood_Splatter", 0, 0);
+		UI_Controller.uiController.GetComponent<Animator>().Play("Blood_Splatter", 0, 0);
 		
 		return true;
 	}

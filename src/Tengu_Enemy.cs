@@ -85,7 +85,7 @@ public class Tengu_Enemy : QTEEnemy {
 
 			// Random.Range with integers never returns its upper bound, so the index stays in
 			// range.
-			asMainSource.clip = acHurtSounds[Mathf.RoundToInt(Random.Range(0, acHurtSounds.Length))];
+			asMainSource.clip = acHurtSounds[Random.Range(0, acHurtSounds.Length)];
 			asMainSource.Play ();
 
 			goBloodSpurts[iCurrArm].SetActive(true);
@@ -131,7 +131,7 @@ public class Tengu_Enemy : QTEEnemy {
 	}
 
 	private void Launch() {
-		asWingSource.clip = acWingSounds[Mathf.RoundToInt(Random.Range(0, acWingSounds.Length))];
+		asWingSource.clip = acWingSounds[Random.Range(0, acWingSounds.Length)];
 		asWingSource.Play ();
 		goSprite.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 1000);
 		// Destroyed 3 s after launching, whether it lost an arm or died.

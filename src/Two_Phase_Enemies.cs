@@ -40,10 +40,10 @@ public abstract class Two_Phase_Enemies : BaseEnemy {
 			phCurrentPhase = Phase.Recovery;
 			asEffectSource.clip = acRecoverSound;
 			asEffectSource.Play ();
-			asMainSource.clip = acHitSounds[Mathf.RoundToInt (Random.Range (0, acHitSounds.Length))];
+			asMainSource.clip = acHitSounds[Random.Range (0, acHitSounds.Length)];
 			asMainSource.Play ();
 		} else if (phCurrentPhase == Phase.Recovery || phCurrentPhase == Phase.Second_Attack) {
-			asMainSource.clip = acHitSounds[Mathf.RoundToInt (Random.Range (0, acHitSounds.Length))];
+			asMainSource.clip = acHitSounds[Random.Range (0, acHitSounds.Length)];
 			asMainSource.Play ();
 			// Reported on every second-phase kill, before the death starts.
 			GooglePlayGames.PlayGamesPlatform.Instance.Events.IncrementEvent("YOUR_GPGS_EVENT_ID_ONE_IN_A_MILLION", 1);

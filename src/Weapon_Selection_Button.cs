@@ -79,7 +79,7 @@ public class Weapon_Selection_Button : MonoBehaviour, IPointerDownHandler, IPoin
         bBought = StoreInventory.GetItemBalance(sID) > 0 && Forge_Manager.IsForged(sID + "_FORGE", true) == true;
         if(bBought == true)
         {
-            iPurchased |= System.Convert.ToInt32(1) << ((int)cType % 32);
+            iPurchased |= 1 << ((int)cType % 32);
         }
 
         // Shifting by 19 moves enum value 19 (Kunasagi) to bit 0, so the three masks cover values

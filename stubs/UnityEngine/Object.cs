@@ -143,15 +143,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type t)
-		{
-			Check();
-			foreach (Component c in lComponents)
-				if (t.IsInstanceOfType(c))
-					return c;
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			Check();
@@ -207,7 +198,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 
