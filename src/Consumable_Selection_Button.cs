@@ -40,7 +40,7 @@ public class Consumable_Selection_Button : MonoBehaviour, IPointerDownHandler, I
 			}
 		}
 
-		if (((int)cType) < 11 && Kneersite.kPlayer.rlRanks.IsUnlocked(cType) == false && goLockInst == null && StoreInventory.GetItemBalance(sID) <= 0)
+		if (cType < Consumable.ConsumableType.None && Kneersite.kPlayer.rlRanks.IsUnlocked(cType) == false && goLockInst == null && StoreInventory.GetItemBalance(sID) <= 0)
 		{
 			goLockInst = Instantiate(goLock) as GameObject;
 			goLockInst.GetComponent<RectTransform>().SetParent(transform, false);

@@ -31,7 +31,7 @@ public class Description_Consumable_UI : MonoBehaviour {
 
 	private void Refresh()
 	{
-		if (iIndex != 11)
+		if (iIndex != (int)Consumable.ConsumableType.None)
 		{
 			bGold.interactable = Consumable.cConsumable.GetGoldGood(iIndex).CanAfford();
 			bShards.interactable = Consumable.cConsumable.GetShardGood(iIndex).CanAfford() && Kneersite.kPlayer.rlRanks.IsUnlocked((Consumable.ConsumableType)iIndex);
@@ -44,7 +44,7 @@ public class Description_Consumable_UI : MonoBehaviour {
 	{
 		iIndex = i;
 		bool bUnlocked = Kneersite.kPlayer.rlRanks.IsUnlocked((Consumable.ConsumableType)i);
-		if (i == 11)
+		if (i == (int)Consumable.ConsumableType.None)
 		{
 			tName.text = "Empty Bottle";
 			tAbility.text = "none";

@@ -38,7 +38,7 @@ public class Description_Equipment_UI : MonoBehaviour {
 	//Instance Methods
 	public void Refresh()
 	{
-		if (iIndex != 11 && Equipment.eEquipment.GetGoldGood(iIndex).GetBalance() <= 0)
+		if (iIndex != (int)Equipment.EquipmentType.None && Equipment.eEquipment.GetGoldGood(iIndex).GetBalance() <= 0)
 		{
 			bGold.gameObject.SetActive(true);
 			bShards.gameObject.SetActive(true);
@@ -64,7 +64,7 @@ public class Description_Equipment_UI : MonoBehaviour {
 		tName.text = sName;
 		tAbility.text = Equipment.eEquipment.sAbility[i];
 		tRecharge.text = Equipment.eEquipment.sRecharge[i];
-		if (i == 11)
+		if (i == (int)Equipment.EquipmentType.None)
 		{
 			bUnlocked = true;
 		}
@@ -92,7 +92,7 @@ public class Description_Equipment_UI : MonoBehaviour {
 	
 	public void Equip()
 	{
-		if (iIndex == 11)
+		if (iIndex == (int)Equipment.EquipmentType.None)
 		{
 			if (Equipment.sSelected != string.Empty)
 			{

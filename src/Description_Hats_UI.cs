@@ -31,7 +31,7 @@ public class Description_Hats_UI : MonoBehaviour {
 
 	private void Refresh()
 	{
-		if (iIndex != 9)
+		if (iIndex != (int)Hats.HatType.None)
 		{
 			VirtualGood vgCheck = Hats.hHat.GetGood(iIndex);
 			if (vgCheck.GetBalance() > 0)
@@ -51,7 +51,7 @@ public class Description_Hats_UI : MonoBehaviour {
 	public void SetDescription(string sName, int i)
 	{
 		iIndex = i;
-		if (iIndex == 9)
+		if (iIndex == (int)Hats.HatType.None)
 		{
 			tName.text = "Headband";
 			iIcon.sprite = Hats.hHat.GetHatIcon((Hats.HatType)i);
@@ -75,7 +75,7 @@ public class Description_Hats_UI : MonoBehaviour {
 			bBuy.gameObject.SetActive(true);
 			goPurchased.SetActive(false);
 		}
-		bool bUnlocked = Kneersite.kPlayer.rlRanks.IsUnlocked((Hats.HatType)i) || i > 9;
+		bool bUnlocked = Kneersite.kPlayer.rlRanks.IsUnlocked((Hats.HatType)i) || i > (int)Hats.HatType.None;
 		iCurrency.gameObject.SetActive(true);
 		tCondition.text = string.Empty;
 		if (pwvi.TargetItemId.Contains("GOLD"))
@@ -130,10 +130,10 @@ public class Description_Hats_UI : MonoBehaviour {
 	
 	public void BuyHat()
 	{
-		if (iIndex == 3 || iIndex == 10 || iIndex == 12 || iIndex == 15)
+		if (iIndex == (int)Hats.HatType.Headphones || iIndex == (int)Hats.HatType.Hood || iIndex == (int)Hats.HatType.Mask || iIndex == (int)Hats.HatType.Jingasa)
 		{
 		}
-		else if (iIndex == 5)
+		else if (iIndex == (int)Hats.HatType.Mohawk)
 		{
 			VirtualItemReward vir = new VirtualItemReward("LIKE_ON_FB", "Like on Facebook", "DMS_HAT_MOHAWK", 1);
 			SoomlaProfile.Like(Provider.FACEBOOK, "YOUR_FACEBOOK_PAGE_ID", vir);
@@ -152,7 +152,7 @@ public class Description_Hats_UI : MonoBehaviour {
 	
 	public void Equip()
 	{
-		if (iIndex == 9)
+		if (iIndex == (int)Hats.HatType.None)
 		{
 			if (Hats.sSelected != string.Empty)
 			{

@@ -34,8 +34,8 @@ public class Equipment_Selection_Button : MonoBehaviour, IPointerDownHandler, IP
         // tile skips its updates.
         uiParentImage = transform.parent.parent.parent.gameObject.GetComponent<Image>();
 
-        // Types above 11 never show a lock, whatever their rank.
-        if (Kneersite.kPlayer.rlRanks.IsUnlocked(eType) || (int)eType > 11)
+        // Types after None never show a lock, whatever their rank.
+        if (Kneersite.kPlayer.rlRanks.IsUnlocked(eType) || eType > Equipment.EquipmentType.None)
         {
             Destroy(goLockInst);
         }

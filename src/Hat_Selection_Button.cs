@@ -115,8 +115,8 @@ public class Hat_Selection_Button : MonoBehaviour, IPointerDownHandler, IPointer
                 Social.ReportProgress("YOUR_ACHIEVEMENT_ID_BEING_FASHIONABLE", 100.0, s => { });
             }
 
-            // Hat types above 9 never keep a lock.
-            if (bBought && goLockInst != null || (int)hType > 9)
+            // Hat types after None never keep a lock.
+            if (bBought && goLockInst != null || hType > Hats.HatType.None)
             {
                 Destroy(goLockInst);
             }

@@ -303,9 +303,8 @@ public class Level_Blocks : MonoBehaviour
         if(iNumEnemies == 2)
         {
             goLocations[0].transform.localPosition = new Vector3(5.0f,       goLocations[0].transform.localPosition.y, goLocations[0].transform.localPosition.z);
-            // TENGU_TIME is used only for its value, 15. With 2 enemies the positions are 5 and
-            // 15, evenly spaced over a block 20 units wide.
-            goLocations[1].transform.localPosition = new Vector3(TENGU_TIME, goLocations[1].transform.localPosition.y, goLocations[1].transform.localPosition.z);
+            // With 2 enemies the positions are 5 and 15, evenly spaced over a block 20 units wide.
+            goLocations[1].transform.localPosition = new Vector3(15.0f,      goLocations[1].transform.localPosition.y, goLocations[1].transform.localPosition.z);
         }
 
         if (iNumEnemies == 3)

@@ -82,9 +82,9 @@ public class Weapon_Selection_Button : MonoBehaviour, IPointerDownHandler, IPoin
             iPurchased |= 1 << ((int)cType % 32);
         }
 
-        // Shifting by 19 moves enum value 19 (Kunasagi) to bit 0, so the three masks cover values
-        // 19-27 in groups of three.
-        int i = iPurchased >> 19;
+        // Shifting by Kunasagi's value moves it to bit 0, so the three masks cover the expansion
+        // weapons in groups of three.
+        int i = iPurchased >> (int)UI_Menu_Disable.Choosable.Kunasagi;
 
         int iSword = System.Convert.ToInt32("000000111", 2);
         int iStaff = System.Convert.ToInt32("000111000", 2);
@@ -104,7 +104,7 @@ public class Weapon_Selection_Button : MonoBehaviour, IPointerDownHandler, IPoin
         {
             Social.ReportProgress("YOUR_ACHIEVEMENT_ID_3", 100.0, (bool success) => { });
         }
-        if((bBought == true && goLockInst != null) || (int)cType > 18)
+        if((bBought == true && goLockInst != null) || cType > UI_Menu_Disable.Choosable.None)
         {
             Destroy(goLockInst);
         }
