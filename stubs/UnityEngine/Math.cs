@@ -146,7 +146,6 @@ namespace UnityEngine
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Clamp01(float f) { return f < 0 ? 0 : (f > 1 ? 1 : f); }
 		public static int Clamp(int i, int iMin, int iMax) { return i < iMin ? iMin : (i > iMax ? iMax : i); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
