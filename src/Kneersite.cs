@@ -343,9 +343,9 @@ public class Kneersite : MonoBehaviour {
 	private void CheckState(){
 		// Just entering the next state, some things happen once
 		if(sCurrentState != sNextState){
-			// The one- and two-second attack timeouts below measure from the state's start.
+			// fTime is never reset on a state change, so the one- and two-second attack timeouts
+			// below measure from when the run began, not from when the attack started.
 			sCurrentState = sNextState;
-			fTime = 0.0f;
 
 			switch(sCurrentState){
 			case State.Idle : 

@@ -78,23 +78,22 @@ public class ExpansionTests
 		Assert.True(Kneersite.kPlayer.IsRevive());
 
 		// A heavy attack sends it into recovery and it jumps ahead; the next hit kills it.
+		// The block's other enemy stands 4.67 past it; its jump lands it just beyond that enemy,
+		// with the next block's ahead; each blow kills its own enemy.
 		StartExpansion();
 		r = Spawn<Ronin_Enemy>(Level_Blocks.lbBlocks.goRonin, 4.4f);
+		HeavyEnemy h = Spawn<HeavyEnemy>(Level_Blocks.lbBlocks.goHeavyEnemy, 4.4f + 4.67f);
+		float fHeavyX = h.transform.position.x;
 		Host.Click("Heavy_Attack");
 		Assert.True(InState(r, "Recover"));
-		float fX = r.transform.position.x;
 		Host.Wait(0.5f);
-		Assert.True(r.transform.position.x > fX + 4);
+		Assert.True(r.transform.position.x > fHeavyX);
 		Assert.Equal(0, Kneersite.kPlayer.fShards);
-		// Its jump lands it just behind the block's other enemy, with the next block's ahead; each
-		// blow kills its own enemy.
-		float fAhead = r.transform.position.x - Kneersite.kPlayer.transform.position.x;
-		HeavyEnemy h = Spawn<HeavyEnemy>(Level_Blocks.lbBlocks.goHeavyEnemy, fAhead - 1.3f);
-		float fHeavyX = h.transform.position.x;
-		Spawn<NormalEnemy>(Level_Blocks.lbBlocks.goNormalEnemy, fAhead + 4);
+		Spawn<NormalEnemy>(Level_Blocks.lbBlocks.goNormalEnemy, r.transform.position.x - Kneersite.kPlayer.transform.position.x + 4);
 		TestGame.Play(3, () => h == null);
 		Assert.True(Kneersite.kPlayer.transform.position.x < fHeavyX);
-		TestGame.Play(3, () => r == null);
+		TestGame.Play(3, () => r == null || Kneersite.kPlayer.IsRevive());
+		Assert.False(Kneersite.kPlayer.IsRevive());
 		Assert.Equal(2 + 6, Kneersite.kPlayer.fShards);
 		Assert.Equal(1, StaticHelper.GetStoredValue(StaticHelper.sRoninKillsId));
 

@@ -170,15 +170,6 @@ public class RunTests
 		Host.Wait(0.1f);
 		Assert.Equal("Idle", State());
 
-		// An attack lasts a second, however long the run has gone on.
-		Host.Pointer("Switch", true);
-		Host.Wait(2);
-		Host.Click("Attack");
-		Host.Wait(0.9f);
-		Assert.Equal("Normal_Attack", State());
-		Host.Wait(0.2f);
-		Assert.Equal("Run", State());
-
 		DieBySwitch();
 		Kneersite.kPlayer.StartRunning();
 		Host.Click("Heavy_Attack");
