@@ -79,7 +79,7 @@ public class CombatTests
 
 		be = Spawn(lb.goHeavyEnemy, 4);
 		Host.Click("Heavy_Attack");
-		Host.Wait(1.1f);
+		Host.Wait(1);
 		Assert.True(be == null);
 		Assert.Equal(3, k.fShards);
 		Assert.Equal(11, k.fCritical);
